@@ -13,6 +13,7 @@ using System.Data;
 using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Drawing.Printing;
+using PrintDocument = System.Drawing.Printing.PrintDocument;
 using System.IO;
 using System.Linq;
 using System.Runtime.InteropServices;

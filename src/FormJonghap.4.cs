@@ -6,7 +6,6 @@ using OpenQA.Selenium.Support.UI;
 using PDFtoImage;
 using SALibrary;
 using SeleniumExtras.WaitHelpers;
-using Spire.Pdf;
 using System;
 using System.Collections;
 using System.ComponentModel;

@@ -14,6 +14,7 @@ using OpenQA.Selenium.Support.UI;
 using SALibrary;
 using SeleniumExtras.WaitHelpers;
 using System.Drawing.Printing;
+using PrintDocument = System.Drawing.Printing.PrintDocument;
 using LANVITO.Models;
 
 namespace LANVITO

@@ -11,7 +11,6 @@ using Newtonsoft.Json;
 using OpenQA.Selenium;
 using LANVITO.Models;
 using Microsoft.Office.Interop.Excel;
-using Spire.Pdf.Widget;
 using Excel = Microsoft.Office.Interop.Excel;
 
 namespace LANVITO

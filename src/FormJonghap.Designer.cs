@@ -624,5 +624,62 @@ namespace LANVITO
         }
 
         #endregion
+
+        private System.ComponentModel.IContainer components = null;
+
+        private System.Windows.Forms.Label label1;
+        private System.Windows.Forms.Label label2;
+        private System.Windows.Forms.Label label3;
+        private System.Windows.Forms.Button btnLoadExcel;
+        private System.Windows.Forms.DataGridView dataGridView1;
+        private System.Windows.Forms.CheckBox chkOption01;
+        private System.Windows.Forms.CheckBox chkOption02;
+        private System.Windows.Forms.CheckBox chkAutoRun;
+        private System.ComponentModel.BackgroundWorker bwOption01;
+        private System.ComponentModel.BackgroundWorker bwOption02;
+        private System.Windows.Forms.OpenFileDialog openFileDialog1;
+        private System.Windows.Forms.Button btnLoadExcelAgain;
+        private System.Windows.Forms.CheckBox chkPrintPdf;
+        private System.Windows.Forms.Panel panel9;
+        private System.Windows.Forms.Label lblOrientation;
+        private System.Windows.Forms.Label lblResolution;
+        private System.Windows.Forms.Label lblPaperSize;
+        private System.Windows.Forms.Label lblNoOfCopy;
+        private System.Windows.Forms.Label lblDefaultPrinter;
+        private System.Windows.Forms.ComboBox PrinterCbo;
+        private System.Windows.Forms.Button btnRuningStop;
+        private System.Windows.Forms.Button btnPrint;
+        private System.ComponentModel.BackgroundWorker backgroundWorker1;
+        private System.Windows.Forms.Button btnDownloadFile;
+        private System.Windows.Forms.Label lbGridViewOver;
+        private System.Windows.Forms.Label lbStatus02;
+        private System.Windows.Forms.Label lbTotal;
+        private System.Windows.Forms.Label lbCurrentCompany;
+        private System.ComponentModel.BackgroundWorker backgroundWorkerLOGIN;
+        private System.ComponentModel.BackgroundWorker bgGoMenu;
+        private System.Windows.Forms.CheckBox chkOption03;
+        private System.ComponentModel.BackgroundWorker bwOption03;
+        private System.Windows.Forms.Timer timer1;
+        private System.Windows.Forms.CheckBox chkAutoReStart;
+        private System.Windows.Forms.Button btnOpenFolder;
+        private System.Windows.Forms.CheckBox chkboxReport;
+        private System.Windows.Forms.Label label4;
+        private System.Windows.Forms.Label label5;
+        private System.Windows.Forms.Label label6;
+        private System.Windows.Forms.Label label7;
+        private System.Windows.Forms.Label label8;
+        private System.Windows.Forms.Label label9;
+        private System.Windows.Forms.Label label10;
+        private System.Windows.Forms.TextBox tbData01;
+        private System.Windows.Forms.TextBox tbData02;
+        private System.Windows.Forms.TextBox tbData03;
+        private System.Windows.Forms.TextBox tbData04;
+        private System.Windows.Forms.TextBox tbData05;
+        private System.Windows.Forms.TextBox tbData06;
+        private System.Windows.Forms.TextBox tbData07;
+        private System.Windows.Forms.Button btnMakeExcel;
+        private System.ComponentModel.BackgroundWorker bgwMakeExcel;
+        private System.Windows.Forms.Button btnNapbuseo;
+        private System.ComponentModel.BackgroundWorker bgwHometaxNapbuseo;
     }
 }

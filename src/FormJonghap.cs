@@ -3,7 +3,6 @@ using System.ComponentModel;
 using System.Data;
 using System.Windows.Forms;
 using SALibrary;
-using SALibrary.Bot;
 using System.IO;
 using OpenQA.Selenium;
 using System.Runtime.InteropServices;
@@ -12,8 +11,6 @@ using OpenQA.Selenium.Support.Extensions;
 using OpenQA.Selenium.Support.UI;
 using System.Diagnostics;
 using System.Data.SqlClient;
-using Spire.Pdf;
-using Spire.Pdf.General.Find;
 using RestSharp;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
@@ -162,7 +159,7 @@ namespace LANVITO
 
             dt = new DataTable();
 
-            GetPrintersInstalled(load: true);
+            GetPrintersInstalled(isFirstTime: true);
 
             String mUserid = AppConfiguration.GetAppConfig("userid1");
             // Trim keeps stray spaces in the stored user id out of the folder name.

@@ -7,6 +7,7 @@ using System.Collections.ObjectModel;
 using System.Linq;
 using System.Windows.Forms;
 using static SALibrary.WindowHandleHelper;
+using Keys = OpenQA.Selenium.Keys;
 
 namespace LANVITO
 {

@@ -1,0 +1,41 @@
+#!/usr/bin/env bash
+# ./run.sh start : build, set up the stand-ins, start the program on the display (Xvfb when none).
+# ./run.sh test  : the same around the test run; prints "N passed, N failed" last.
+set -euo pipefail
+cd "$(dirname "$0")"
+ROOT=$PWD
+OUT=$ROOT/bin/Debug/net48
+export MONO_IOMAP=all
+
+dotnet build LANVITO.csproj -nologo -v q
+[ "${1:-start}" = test ] && dotnet build tests/LANVITO.Tests.csproj -nologo -v q
+
+if [ -z "${DISPLAY:-}" ]; then
+  export DISPLAY=:99
+  if ! xdpyinfo >/dev/null 2>&1; then
+    Xvfb :99 -screen 0 1920x1080x24 -nolisten tcp >/dev/null 2>&1 &
+    for _ in $(seq 50); do xdpyinfo >/dev/null 2>&1 && break; sleep 0.2; done
+  fi
+fi
+
+cd "$OUT"
+case "${1:-start}" in
+  start)
+    exec mono LANVITO.exe
+    ;;
+  test)
+    export HOME=$(mktemp -d)
+    export LD_LIBRARY_PATH=$OUT
+    NUNIT=$(ls ~/.nuget/packages/nunit.consolerunner/*/tools/nunit3-console.exe 2>/dev/null || true)
+    [ -n "$NUNIT" ] || NUNIT=$(ls /root/.nuget/packages/nunit.consolerunner/*/tools/nunit3-console.exe)
+    status=0
+    mono "$NUNIT" "$ROOT/tests/bin/Debug/net48/LANVITO.Tests.dll" --inprocess --noheader \
+      --result="$ROOT/TestResult.xml" "${@:2}" || status=$?
+    python3 - "$ROOT/TestResult.xml" <<'PY'
+import sys, xml.etree.ElementTree as ET
+run = ET.parse(sys.argv[1]).getroot()
+print(f"{run.get('passed')} passed, {run.get('failed')} failed, {run.get('skipped')} skipped")
+PY
+    exit $status
+    ;;
+esac

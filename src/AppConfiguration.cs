@@ -1,0 +1,37 @@
+using System.Configuration;
+
+namespace LANVITO
+{
+    /// <summary>
+    /// The program's settings, kept in the appSettings of LANVITO.exe.config beside the exe. The
+    /// file is read afresh on every call, so a value saved earlier in the same run is seen.
+    /// </summary>
+    public static class AppConfiguration
+    {
+        static Configuration Open()
+        {
+            return ConfigurationManager.OpenExeConfiguration(typeof(AppConfiguration).Assembly.Location);
+        }
+
+        /// <summary>The saved value, or "" when the key is not there.</summary>
+        public static string GetAppConfig(string key)
+        {
+            KeyValueConfigurationElement setting = Open().AppSettings.Settings[key];
+            return setting == null ? "" : setting.Value;
+        }
+
+        public static void SetAppConfig(string key, string value)
+        {
+            Configuration config = Open();
+            if (config.AppSettings.Settings[key] == null)
+            {
+                config.AppSettings.Settings.Add(key, value);
+            }
+            else
+            {
+                config.AppSettings.Settings[key].Value = value;
+            }
+            config.Save(ConfigurationSaveMode.Modified);
+        }
+    }
+}
