@@ -26,6 +26,7 @@ namespace LANVITO
 
 
             int jCount = 1;
+            dt.Columns.Clear();
             dt.Columns.Add("NO", typeof(string));
 
             int CompanyNameIndex = 0;

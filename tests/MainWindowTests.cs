@@ -9,19 +9,10 @@ namespace LANVITO.Tests
     [TestFixture, NonParallelizable]
     public class MainWindowTests
     {
-        static string NewFolder()
-        {
-            var path = Path.Combine(Path.GetTempPath(), "lanvito-" + Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(path);
-            return path;
-        }
-
         [TearDown]
         public void CloseScreens()
         {
-            Ui.CloseAll<FormJonghap>();
-            Ui.CloseAll<FormBeobin>();
-            Ui.CloseAll<FormSetting>();
+            Ui.CloseAllButMain();
         }
 
         [Test]
@@ -38,7 +29,7 @@ namespace LANVITO.Tests
         [Test]
         public void SettingsAreSavedAndUsedForTheSaveFolders()
         {
-            var save = NewFolder();
+            var save = Files.NewFolder();
             Ui.Click(Ui.Main, "btnSetting");
             var setting = Ui.WaitForm<FormSetting>();
             Ui.SetText(setting, "tbUserid1", "taxoffice");
@@ -90,7 +81,7 @@ namespace LANVITO.Tests
         [Test]
         public void BeobinMakesItsFolder()
         {
-            var save = NewFolder();
+            var save = Files.NewFolder();
             AppConfiguration.SetAppConfig("SaveDefaultPath", save);
             Ui.Click(Ui.Main, "btnBeobin");
             Ui.WaitForm<FormBeobin>();

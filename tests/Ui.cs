@@ -50,7 +50,10 @@ namespace LANVITO.Tests
         /// <summary>A private field of a form: its controls, workers and state.</summary>
         public static T Get<T>(object owner, string name)
         {
-            var field = owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public);
+            var type = owner.GetType();
+            while (type.GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public) == null)
+                type = type.BaseType;
+            var field = type.GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public);
             return (T)Run(() => field.GetValue(owner));
         }
 
@@ -120,6 +123,36 @@ namespace LANVITO.Tests
         public static bool MessageBoxShown()
         {
             return Run(() => MessageBoxForm() != null);
+        }
+
+        /// <summary>Clicks the button, then picks the file in the open-file dialog it shows.</summary>
+        public static void ChooseFile(object owner, string button, string dialog, string path)
+        {
+            var fileDialog = Get<FileDialog>(owner, dialog);
+            Click(owner, button);
+            var form = WaitFor(() => typeof(CommonDialog).GetField("form", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(fileDialog) as Form, what: "the file dialog");
+            WaitUntil(() => form.Visible, what: "the file dialog to show");
+            var name = Get<ComboBox>(fileDialog, "fileNameComboBox");
+            var open = Get<Button>(fileDialog, "openSaveButton");
+            Run(() => { name.Text = path; open.PerformClick(); });
+        }
+
+        /// <summary>Raises one of a grid's cell events (CellClick, CellDoubleClick) as a mouse does.</summary>
+        public static void ClickCell(object owner, string grid, string eventName, int row)
+        {
+            var g = Get<DataGridView>(owner, grid);
+            Run(() => typeof(DataGridView).GetMethod("On" + eventName, BindingFlags.Instance | BindingFlags.NonPublic, null, new[] { typeof(DataGridViewCellEventArgs) }, null)
+                .Invoke(g, new object[] { new DataGridViewCellEventArgs(0, row) }));
+        }
+
+        /// <summary>Closes every window but the main one, message boxes and dialogs first.</summary>
+        public static void CloseAllButMain()
+        {
+            Run(() =>
+            {
+                foreach (var f in Application.OpenForms.Cast<Form>().Where(f => f != main).Reverse().ToList())
+                    f.Close();
+            });
         }
 
         public static void CloseAll<T>() where T : Form
