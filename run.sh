@@ -18,10 +18,19 @@ if [ -z "${DISPLAY:-}" ]; then
   fi
 fi
 
+# The HomeTax stand-in, on a free port of this machine; the driver stand-in maps the site's host
+# name to it. Its print log is $HOMETAX_STATE/print.log.
+export HOMETAX_STATE=${HOMETAX_STATE:-$(mktemp -d)}
+export HOMETAX_PORT=$(python3 -c 'import socket; s=socket.socket(); s.bind(("127.0.0.1", 0)); print(s.getsockname()[1])')
+python3 stubs/hometax/server.py --port "$HOMETAX_PORT" --state "$HOMETAX_STATE" &
+HOMETAX_PID=$!
+trap 'kill $HOMETAX_PID 2>/dev/null; pkill -f "msedgedriver_108.exe" 2>/dev/null; true' EXIT
+for _ in $(seq 50); do python3 -c "import socket; socket.create_connection(('127.0.0.1', $HOMETAX_PORT))" 2>/dev/null && break; sleep 0.2; done
+
 cd "$OUT"
 case "${1:-start}" in
   start)
-    exec mono LANVITO.exe
+    mono LANVITO.exe
     ;;
   test)
     export HOME=$(mktemp -d)

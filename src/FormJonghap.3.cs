@@ -614,7 +614,7 @@ namespace LANVITO
                         {
                             driver.SwitchTo().Frame("txppIframe");
                             Thread.Sleep(3000 * delaySpeed / 10);
-                            driver.FindElement(By.Id("a_a_4801010000")).Click();
+                            driver.FindElement(By.Id("sub_a_0601200000")).Click();   //2023-12-21 월별납부내역조회
                         }
                         break;
                     case 2:

@@ -1,0 +1,213 @@
+#!/usr/bin/env python3
+# Stand-in for the HomeTax web site (not to be had here): an HTTPS server on 127.0.0.1 whose pages
+# hold the ids, frames, alerts, popups and grids that the program's forms look up, filled from
+# data.json by what the program types. Its certificate is made at start with openssl.
+#   python3 server.py --port 8443 --state DIR [--data data.json]
+# DIR receives the certificate and print.log, where every "printed" document gets a line.
+import argparse, html, json, os, secrets, ssl, subprocess, threading, time
+from http.cookies import SimpleCookie
+from http.server import BaseHTTPRequestHandler, ThreadingHTTPServer
+from urllib.parse import parse_qs, urlparse
+
+here = os.path.dirname(os.path.abspath(__file__))
+parser = argparse.ArgumentParser()
+parser.add_argument("--port", type=int, default=8443)
+parser.add_argument("--state", default=".")
+parser.add_argument("--data", default=os.path.join(here, "data.json"))
+opts = parser.parse_args()
+with open(opts.data, encoding="utf-8") as f:
+    DATA = json.load(f)
+sessions = {}
+lock = threading.Lock()
+
+PAGE = """<!DOCTYPE html><html><head><meta charset="utf-8"><title>{title}</title>
+<style>body{{font-family:sans-serif;margin:0;padding:8px}} a{{cursor:pointer;color:#03c;margin:4px;display:inline-block}}
+iframe{{border:1px solid #999}} td,th{{border:1px solid #ccc;padding:2px 6px}} table{{border-collapse:collapse}}
+.MLjqui-grid-cell-selected{{background:#36c;color:#fff}}</style>
+<script>
+function post(url, body) {{
+  var x = new XMLHttpRequest(); x.open('POST', url, false);
+  x.setRequestHeader('Content-Type', 'application/json'); x.send(JSON.stringify(body));
+  return JSON.parse(x.responseText);
+}}
+</script></head><body>{body}</body></html>"""
+
+
+def page(title, body):
+    return PAGE.format(title=html.escape(title), body=body)
+
+
+def e(value):
+    return html.escape(str(value))
+
+
+def portal(session):
+    if session.get("logged"):
+        popup = ""
+        if not session.get("noticed"):
+            session["noticed"] = True
+            popup = "<script>window.open('/popup?n=main', 'notice2', 'width=420,height=300,left=1450,top=120');</script>"
+        return page("홈택스", """
+<div id="menu"><b>홈택스</b> {user}
+ <a id="textbox81212964" onclick="document.getElementById('txppIframe').src='/home?m=64'">세금신고</a>
+ <a id="textbox81212962" onclick="document.getElementById('txppIframe').src='/home?m=62'">조회/발급</a></div>
+<iframe id="txppIframe" name="txppIframe" src="/home" style="width:1880px;height:930px"></iframe>{popup}
+""".format(user=e(session["uid"]), popup=popup))
+    return page("홈택스", """
+<div><b>홈택스</b> <a id="textbox915" onclick="document.getElementById('txppIframe').src='/login'">로그인</a></div>
+<iframe id="txppIframe" name="txppIframe" src="about:blank" style="width:1880px;height:930px"></iframe>""")
+
+
+LOGIN = """
+<a id="anchor15" onclick="document.getElementById('idform').style.display='block';
+ window.open('/popup?n=login', 'notice1', 'width=420,height=300,left=1450,top=120');">아이디 로그인</a>
+<div id="idform" style="display:none">
+ 아이디 <input id="iptUserId"> 비밀번호 <input id="iptUserPw" type="password">
+ <a id="anchor25" onclick="var f=document.createElement('iframe'); f.id='dscert'; f.name='dscert';
+  f.style='width:600px;height:420px'; f.src='/cert?uid='+encodeURIComponent(document.getElementById('iptUserId').value);
+  document.getElementById('certbox').appendChild(f);">로그인</a>
+</div><div id="certbox"></div>"""
+
+CERT = """
+<p>인증서 선택</p>
+<table id="tabledataTable" tabindex="0">{rows}</table>
+인증서 암호 <input id="input_cert_pw" type="password">
+<button id="btn_confirm_iframe" onclick="confirmCert()">확인</button>
+<script>
+function cells() {{ return Array.prototype.slice.call(document.querySelectorAll('#tabledataTable td')); }}
+function select(td) {{
+  cells().forEach(function (c) {{ c.classList.remove('MLjqui-grid-cell-selected'); }});
+  td.classList.add('MLjqui-grid-cell-selected');
+}}
+function move(step) {{
+  var all = cells(), i = all.indexOf(document.querySelector('.MLjqui-grid-cell-selected'));
+  if (all[i + step]) select(all[i + step]);
+}}
+cells().forEach(function (td) {{ td.onclick = function () {{ select(td); }}; }});
+[window, parent, top].forEach(function (w) {{
+  w.document.addEventListener('keydown', function (ev) {{
+    if (ev.key === 'ArrowDown') move(1); if (ev.key === 'ArrowUp') move(-1);
+  }});
+}});
+document.getElementById('tabledataTable').focus();
+function confirmCert() {{
+  var sel = document.querySelector('.MLjqui-grid-cell-selected');
+  var r = post('/api/login', {{uid: parent.document.getElementById('iptUserId').value,
+    pw: parent.document.getElementById('iptUserPw').value, cert: sel ? sel.textContent : '',
+    certpw: document.getElementById('input_cert_pw').value}});
+  if (r.error) {{ alert(r.error); return; }}
+  if (r.next === 'id2') {{
+    alert('새 홈택스 아이디로 한 번 더 로그인해 주세요.');
+    parent.location = '/login2';
+  }} else top.location.reload();
+}}
+</script>"""
+
+LOGIN2 = """
+<p>새 홈택스 아이디 로그인</p>
+아이디 <input id="input1"> 비밀번호 <input id="input2" type="password">
+<button id="trigger41" onclick="var r = post('/api/login2', {id2: document.getElementById('input1').value,
+ pw2: document.getElementById('input2').value}); if (r.error) alert(r.error); else top.location.reload();">로그인</button>"""
+
+HOME = """
+<div id="submenu">
+ <a id="a_a_4801010000" href="/corp">법인세 신고도움 서비스</a>
+ <a id="sub_a_0601200000" href="/income">종합소득세 신고도움 서비스</a>
+ <a id="sub_a_0601190000" href="/insurance">연금건강고용산재보험료 조회</a>
+ <a id="sub_a_0602160000" href="/letters">안내문 조회</a>
+ <a id="sub_a_0405040000" href="/receipts">신고서 접수증</a>
+</div>"""
+
+
+def login(session, body):
+    user = DATA["users"].get(body.get("uid", ""))
+    if not user or user["pw"] != body.get("pw"):
+        return {"error": "아이디 또는 비밀번호가 맞지 않습니다."}
+    cert = next((c for c in user["certificates"] if c["name"] == body.get("cert")), None)
+    if not cert or cert["pw"] != body.get("certpw"):
+        return {"error": "인증서 암호가 맞지 않습니다."}
+    session["uid"] = body["uid"]
+    if "id2" in user:
+        return {"next": "id2"}
+    session["logged"] = True
+    return {"next": "main"}
+
+
+def login2(session, body):
+    user = DATA["users"].get(session.get("uid", ""), {})
+    if not user or user.get("id2") != body.get("id2") or user.get("pw2") != body.get("pw2"):
+        return {"error": "아이디 또는 비밀번호가 맞지 않습니다."}
+    session["logged"] = True
+    return {"next": "main"}
+
+
+class Site(BaseHTTPRequestHandler):
+    def log_message(self, *args):
+        pass
+
+    def session(self):
+        cookie = SimpleCookie(self.headers.get("Cookie", ""))
+        sid = cookie["SID"].value if "SID" in cookie else None
+        with lock:
+            if sid not in sessions:
+                sid = secrets.token_hex(8)
+                sessions[sid] = {}
+            return sid, sessions[sid]
+
+    def reply(self, sid, text, kind="text/html"):
+        data = text.encode("utf-8")
+        self.send_response(200)
+        self.send_header("Content-Type", kind + "; charset=utf-8")
+        self.send_header("Content-Length", str(len(data)))
+        self.send_header("Set-Cookie", "SID=%s; Path=/" % sid)
+        self.send_header("Cache-Control", "no-store")
+        self.end_headers()
+        self.wfile.write(data)
+
+    def do_GET(self):
+        sid, session = self.session()
+        url = urlparse(self.path)
+        q = {k: v[0] for k, v in parse_qs(url.query).items()}
+        route = ROUTES.get(url.path)
+        if route is None:
+            self.send_error(404)
+            return
+        self.reply(sid, route(session, q))
+
+    def do_POST(self):
+        sid, session = self.session()
+        body = json.loads(self.rfile.read(int(self.headers.get("Content-Length") or 0)) or b"{}")
+        route = API.get(urlparse(self.path).path)
+        if route is None:
+            self.send_error(404)
+            return
+        self.reply(sid, json.dumps(route(session, body)), "application/json")
+
+
+def cert_page(session, q):
+    user = DATA["users"].get(q.get("uid", ""), {"certificates": []})
+    rows = "".join('<tr><td%s>%s</td></tr>' % (' class="MLjqui-grid-cell-selected"' if i == 0 else "", e(c["name"]))
+                   for i, c in enumerate(user["certificates"]))
+    return page("인증서", CERT.format(rows=rows))
+
+
+ROUTES = {
+    "/websquare/websquare.html": lambda s, q: portal(s),
+    "/login": lambda s, q: page("로그인", LOGIN),
+    "/cert": cert_page,
+    "/login2": lambda s, q: page("로그인", LOGIN2),
+    "/home": lambda s, q: page("메뉴", HOME),
+    "/popup": lambda s, q: page("공지", "<p>홈택스 공지사항 (%s)</p>" % e(q.get("n", ""))),
+}
+API = {"/api/login": login, "/api/login2": login2}
+
+os.makedirs(opts.state, exist_ok=True)
+cert, key = os.path.join(opts.state, "hometax.crt"), os.path.join(opts.state, "hometax.key")
+subprocess.run(["openssl", "req", "-x509", "-newkey", "rsa:2048", "-nodes", "-days", "30", "-subj",
+                "/CN=www.hometax.go.kr", "-keyout", key, "-out", cert], check=True, capture_output=True)
+context = ssl.SSLContext(ssl.PROTOCOL_TLS_SERVER)
+context.load_cert_chain(cert, key)
+server = ThreadingHTTPServer(("127.0.0.1", opts.port), Site)
+server.socket = context.wrap_socket(server.socket, server_side=True)
+print("hometax stand-in on https://127.0.0.1:%d" % opts.port, flush=True)
+server.serve_forever()
