@@ -112,6 +112,12 @@ namespace LANVITO
                 Console.WriteLine(item06);
                 Console.WriteLine(item07);
 
+                // The current client's figures go into the boxes under their labels.
+                this.Invoke(new MethodInvoker(delegate {
+                    tbData01.Text = item01; tbData02.Text = item02; tbData03.Text = item03; tbData04.Text = item04;
+                    tbData05.Text = item05; tbData06.Text = item06; tbData07.Text = item07;
+                }));
+
                 // Report mode collects the figures into JSON and returns before any printing.
                 if (chkboxReport.Checked)
                 {

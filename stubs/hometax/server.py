@@ -7,7 +7,7 @@
 import argparse, html, json, os, secrets, ssl, subprocess, threading, time
 from http.cookies import SimpleCookie
 from http.server import BaseHTTPRequestHandler, ThreadingHTTPServer
-from urllib.parse import parse_qs, urlparse
+from urllib.parse import parse_qs, quote, urlparse
 
 here = os.path.dirname(os.path.abspath(__file__))
 parser = argparse.ArgumentParser()
@@ -119,6 +119,118 @@ HOME = """
 </div>"""
 
 
+INCOME_FIELDS = [("성명", "textbox10013"), ("생년월일", "textbox10015"), ("신고안내유형", "textbox10017"),
+                 ("ARS 개별인증번호", "textbox10019"), ("기장의무구분", "textbox10021"),
+                 ("추계신고시 적용경비율", "textbox10023"), ("납부기한직권연장여부", "textbox10035789")]
+INCOME_TOTALS = ["group10035721", "group10035722", "group10035724", "group10035725", "group10035726", "group10035728",
+                 "textbox101029", "textbox10035794", "group6543", "group60261", "group6548", "group6559", "group6563",
+                 "group6552", "group6556", "group6521", "group6524", "group6527", "group10035785", "group6530",
+                 "group6533", "group6536", "group6539"]
+
+INCOME = """
+<p>종합소득세 신고도움 서비스</p>
+주민등록번호 <input id="input5" maxlength="6"> - <input id="input6" maxlength="7" type="password">
+<button id="trigger3" onclick="search()">조회하기</button> <button id="trigger4" onclick="preview()">미리보기</button>
+<table>{fields}</table>
+<div><a id="tabControl1_tab_tabs1">기본사항</a> <a id="tabControl1_tab_tabs3"
+ onclick="document.getElementById('tab3').style.display='block'">수입금액</a></div>
+<div id="tab3" style="display:none">
+ <table id="gridList2018_body_table"><tbody id="gridList2018_body"></tbody></table>
+ 합계 <span id="gridList2018_footerSum" class="f"></span>
+ <button id="trigger8" onclick="statements()">지급명세서 등 제출내역</button>
+ <div>{totals}</div>
+ <div id="statementbox"></div>
+</div>
+<script>
+var jumin = '';
+setTimeout(function () {{ alert('종합소득세 신고도움 서비스: 주민등록번호로 조회하세요.'); }}, 100);
+function search() {{
+  jumin = document.getElementById('input5').value + document.getElementById('input6').value;
+  var r = post('/api/income', {{jumin: jumin}});
+  if (r.error) {{ alert(r.error); return; }}
+  document.querySelectorAll('.f').forEach(function (el) {{
+    if (el.id in r.fields) el.textContent = r.fields[el.id]; else el.remove();
+  }});
+  var body = document.getElementById('gridList2018_body');
+  r.rows.forEach(function (row, i) {{
+    var tr = body.insertRow();
+    row.forEach(function (text, j) {{ var td = tr.insertCell(); td.id = 'gridList2018_cell_' + i + '_' + j; td.textContent = text; }});
+  }});
+}}
+function preview() {{
+  window.open('/viewer?doc=' + encodeURIComponent('종합소득세 신고도움 서비스 미리보기') + '&client=' + jumin, '_blank', 'width=1000,height=800');
+}}
+function statements() {{
+  var box = document.getElementById('statementbox');
+  box.style.display = 'block';
+  box.innerHTML = '<iframe id="UTERNAAT71_iframe" name="UTERNAAT71_iframe" style="width:1200px;height:400px" src="/statements?jumin=' + jumin + '"></iframe>';
+}}
+</script>"""
+
+STATEMENTS = """
+<p>지급명세서 등 제출내역</p>
+<label><input type="radio" id="mskApplcYn_input_0" name="msk" checked>전체</label>
+<label><input type="radio" id="mskApplcYn_input_1" name="msk" onclick="document.getElementById('grid').style.display='block'">조회</label>
+<div id="grid" style="display:none"><table id="grdList_body_table"><tbody>{rows}</tbody></table></div>
+<button id="trigger93" onclick="parent.document.getElementById('statementbox').style.display='none'">모두닫기</button>"""
+
+VIEWER = """
+<h3>{doc}</h3><p>{client}</p>
+<button title="인쇄" onclick="document.getElementById('options').style.display='block'">인쇄</button>
+<button title="닫기" onclick="window.close()">닫기</button>
+<div id="options" style="display:none">인쇄 설정
+ <button title="인쇄" class="report_view_button" onclick="window.open('/printpreview?' + location.search.substring(1), '_blank', 'width=900,height=700')">인쇄</button>
+</div>"""
+
+PREVIEW = """
+<p>인쇄 미리보기: {doc}</p>
+<button class="c01123 c01154 c01124" onclick="post('/api/print', {{doc: {jdoc}, client: {jclient}}}); window.close();">인쇄</button>"""
+
+
+def person(jumin):
+    return DATA["persons"].get(jumin.replace("-", ""))
+
+
+def income_page(session, q):
+    fields = "".join('<tr><th>%s</th><td><span id="%s" class="f"></span></td></tr>' % (label, i) for label, i in INCOME_FIELDS)
+    totals = " ".join('<span id="%s" class="f"></span>' % i for i in INCOME_TOTALS)
+    return page("종합소득세 신고도움 서비스", INCOME.format(fields=fields, totals=totals))
+
+
+def income(session, body):
+    p = person(body.get("jumin", ""))
+    if not p or "income" not in p:
+        return {"error": "조회된 내용이 없습니다. 정보활용 동의 여부를 확인하세요."}
+    return p["income"]
+
+
+def statements_page(session, q):
+    p = person(q.get("jumin", "")) or {}
+    rows = ""
+    for j, cells in enumerate(p.get("income", {}).get("statements", [])):
+        doc = "지급명세서 %s %s" % (cells[3], cells[5])
+        tds = "".join('<td id="grdList_cell_%d_%d">%s</td>' % (j, c, e(t)) for c, t in enumerate(cells[:6]))
+        tds += ('<td id="grdList_cell_%d_6" style="cursor:pointer" onclick="window.open(\'/viewer?doc=%s&client=%s\', '
+                '\'_blank\', \'width=1000,height=800\')">%s</td>' % (j, e(quote(doc)), e(q["jumin"]), e(cells[6])))
+        rows += "<tr>%s</tr>" % tds
+    return page("지급명세서 등 제출내역", STATEMENTS.format(rows=rows))
+
+
+def viewer_page(session, q):
+    return page(q.get("doc", ""), VIEWER.format(doc=e(q.get("doc", "")), client=e(q.get("client", ""))))
+
+
+def preview_page(session, q):
+    doc, client = q.get("doc", ""), q.get("client", "")
+    return page("인쇄", PREVIEW.format(doc=e(doc), jdoc=e(json.dumps(doc)), jclient=e(json.dumps(client))))
+
+
+def print_document(session, body):
+    with lock, open(os.path.join(opts.state, "print.log"), "a", encoding="utf-8") as log:
+        log.write("%s\t%s\t%s\n" % (body.get("doc", ""), body.get("client", ""), time.strftime("%Y-%m-%d %H:%M:%S")))
+    return {"printed": True}
+
+
 def login(session, body):
     user = DATA["users"].get(body.get("uid", ""))
     if not user or user["pw"] != body.get("pw"):
@@ -198,8 +310,12 @@ ROUTES = {
     "/login2": lambda s, q: page("로그인", LOGIN2),
     "/home": lambda s, q: page("메뉴", HOME),
     "/popup": lambda s, q: page("공지", "<p>홈택스 공지사항 (%s)</p>" % e(q.get("n", ""))),
+    "/income": income_page,
+    "/statements": statements_page,
+    "/viewer": viewer_page,
+    "/printpreview": preview_page,
 }
-API = {"/api/login": login, "/api/login2": login2}
+API = {"/api/login": login, "/api/login2": login2, "/api/income": income, "/api/print": print_document}
 
 os.makedirs(opts.state, exist_ok=True)
 cert, key = os.path.join(opts.state, "hometax.crt"), os.path.join(opts.state, "hometax.key")
