@@ -36,7 +36,6 @@ namespace LANVITO
 
                 var wait = new WebDriverWait(driver, TimeSpan.FromSeconds(10));
 
-                driver.FindElement(By.Id("")).SendKeys("주민등록번호");
                 string jumin = dataGridView1.Rows[currentIndex].Cells[mJuminIndex].Value.ToString().Replace("-", "");
 
                 var textbox1 = driver.FindElement(By.Id("resno1"));

@@ -25,6 +25,17 @@ PAGE = """<!DOCTYPE html><html><head><meta charset="utf-8"><title>{title}</title
 iframe{{border:1px solid #999}} td,th{{border:1px solid #ccc;padding:2px 6px}} table{{border-collapse:collapse}}
 .MLjqui-grid-cell-selected{{background:#36c;color:#fff}}</style>
 <script>
+function placeAt(el, X, Y) {{
+  var x = X - top.screenX - (top.outerWidth - top.innerWidth), y = Y - top.screenY - (top.outerHeight - top.innerHeight);
+  for (var w = window; w !== top; w = w.parent) {{
+    var r = w.frameElement.getBoundingClientRect(); x -= r.left + w.frameElement.clientLeft; y -= r.top + w.frameElement.clientTop;
+  }}
+  el.style.position = 'fixed'; el.style.width = '140px'; el.style.height = '44px';
+  el.style.left = (x - 70) + 'px'; el.style.top = (y - 22) + 'px';
+}}
+function printPreview(doc, client) {{
+  window.open('/printpreview?doc=' + encodeURIComponent(doc) + '&client=' + encodeURIComponent(client), '_blank', 'width=900,height=700');
+}}
 function post(url, body) {{
   var x = new XMLHttpRequest(); x.open('POST', url, false);
   x.setRequestHeader('Content-Type', 'application/json'); x.send(JSON.stringify(body));
@@ -187,6 +198,127 @@ PREVIEW = """
 <button class="c01123 c01154 c01124" onclick="post('/api/print', {{doc: {jdoc}, client: {jclient}}}); window.close();">인쇄</button>"""
 
 
+INSURANCE = """
+<p>연금건강고용산재보험료 조회</p>
+주민등록번호 <input id="input8" maxlength="6"> - <input id="secret1" maxlength="7" type="password">
+<button id="trigger21" onclick="search()">조회</button>
+사업장 <select id="selectbox1" onchange="pick(this.selectedIndex); alert('사업장이 바뀌었습니다.');"></select>
+<button id="btnPremiumPrint" onclick="printPreview('연금건강고용산재보험료 ' + places[current].name, jumin)">출력하기</button>
+<div id="helps"></div>
+<script>
+var jumin = '', places = [], current = 0;
+placeAt(document.getElementById('btnPremiumPrint'), 1370, 264);
+function search() {
+  jumin = document.getElementById('input8').value + document.getElementById('secret1').value;
+  var r = post('/api/insurance', {jumin: jumin});
+  if (r.error) { alert(r.error); return; }
+  places = r.workplaces;
+  var select = document.getElementById('selectbox1');
+  places.forEach(function (p) { select.add(new Option(p.name)); });
+  pick(0);
+  alert('조회되었습니다.');
+}
+function pick(i) {
+  current = i;
+  var box = document.getElementById('helps');
+  box.innerHTML = '';
+  for (var k = 0; k < places[i].helps; k++) {
+    var b = document.createElement('button');
+    b.title = '새창'; b.textContent = '신고도움 서비스 ' + (k + 1);
+    b.onclick = (function (k) { return function () {
+      window.open('/helppopup?jumin=' + jumin + '&w=' + i + '&k=' + k, '_blank', 'left=0,top=0,width=1000,height=700');
+    }; })(k);
+    box.appendChild(b);
+  }
+}
+</script>"""
+
+HELP_POPUP = """
+<p>종합소득세 신고도움 서비스</p> 사업장 <span id="textbox2184">{name}</span>
+<button id="trigger4" onclick="printPreview({jdoc}, {jclient})">인쇄</button>
+<button id="trigger2" onclick="window.close()">닫기</button>
+<script>placeAt(document.getElementById('trigger4'), 660, 190);</script>"""
+
+LETTERS = """
+<p>안내문 조회</p>
+주민등록번호 <input id="resno1" maxlength="6"> - <input id="resno2" maxlength="7" type="password">
+<button id="btnSearch" onclick="search()">조회</button>
+<table id="milDlvList_body_table"><tbody id="milDlvList_body"></tbody></table>
+<script>
+function search() {
+  var jumin = document.getElementById('resno1').value + document.getElementById('resno2').value;
+  var r = post('/api/letters', {jumin: jumin});
+  if (r.error) { alert(r.error); return; }
+  var body = document.getElementById('milDlvList_body');
+  r.rows.forEach(function (row, i) {
+    var tr = body.insertRow();
+    row.forEach(function (text, j) { var td = tr.insertCell(); td.id = 'milDlvList_cell_' + i + '_' + j; td.textContent = text; });
+    tr.cells[6].onclick = function () { window.open('/letter?jumin=' + jumin + '&i=' + i, '_blank', 'left=0,top=0,width=1300,height=900'); };
+  });
+}
+</script>"""
+
+LETTER = """
+<p>{title}</p>
+<button id="btnLetterPrint" onclick="printPreview({jdoc}, {jclient})">인쇄</button>
+<iframe id="iframe1" name="iframe1" src="/letterbody?jumin={jumin}&i={i}" style="width:1200px;height:600px"></iframe>
+<script>
+placeAt(document.getElementById('btnLetterPrint'), 1158, 270);
+document.addEventListener('keydown', function (ev) {{
+  if (ev.ctrlKey && (ev.key === 'p' || ev.key === 'P')) {{ ev.preventDefault(); printPreview({jdoc}, {jclient}); }}
+}});
+</script>"""
+
+
+def letter_title(letter):
+    return "종합소득세 확정신고 안내 (%s유형)" % letter["type"]
+
+
+def insurance(session, body):
+    p = person(body.get("jumin", ""))
+    if not p or "insurance" not in p:
+        return {"error": "조회된 사업장이 없습니다."}
+    return {"workplaces": p["insurance"]}
+
+
+def help_popup(session, q):
+    place = person(q["jumin"])["insurance"][int(q["w"])]
+    doc = "종합소득세 신고도움 서비스 %s %d" % (place["name"], int(q["k"]) + 1)
+    return page("신고도움 서비스", HELP_POPUP.format(name=e(place["name"]), jdoc=e(json.dumps(doc)), jclient=e(json.dumps(q["jumin"]))))
+
+
+def letters(session, body):
+    p = person(body.get("jumin", ""))
+    if not p or "letters" not in p:
+        return {"error": "등록되지 않은 주민등록번호입니다."}
+    return {"rows": [[str(i + 1), "종합소득세", letter_title(l), l["sender"], l["date"], "수신", "보기"]
+                     for i, l in enumerate(p["letters"])]}
+
+
+def letter_page(session, q):
+    letter = person(q["jumin"])["letters"][int(q["i"])]
+    doc = "안내문 %s유형" % letter["type"]
+    return page("안내문", LETTER.replace("{title}", e(letter_title(letter))).replace("{jumin}", e(q["jumin"]))
+                .replace("{i}", e(q["i"])).replace("{jdoc}", e(json.dumps(doc))).replace("{jclient}", e(json.dumps(q["jumin"])))
+                .replace("{{", "{").replace("}}", "}"))
+
+
+def letter_body(session, q):
+    """The letter's figures under the ids the program reads: PRMT2, 3, 5, then one income a row
+    from PRMT{j}6 (F) or PRMT{j}7 (G) on, and an empty type cell after the last."""
+    letter = person(q["jumin"])["letters"][int(q["i"])]
+    values = {"PRMT2": letter.get("tax01", ""), "PRMT3": letter.get("tax02", ""), "PRMT5": letter.get("ars", "")}
+    start = 6 if letter["type"] == "F" else 7
+    items = letter.get("items", [])
+    for j, item in enumerate(items + [[""]], 1):
+        for k, text in enumerate(item):
+            values["PRMT%d" % (j * 10 + start + k)] = text
+    spans = "".join('<div>%s <span id="%s">%s</span></div>' % (i, i, e(t)) for i, t in values.items())
+    if letter["type"] == "D":
+        spans += '<div class="list_num"><ul>%s</ul></div>' % "".join("<li>%s</li>" % e(" ".join(i)) for i in items)
+    return page("안내문 본문", spans)
+
+
 def person(jumin):
     return DATA["persons"].get(jumin.replace("-", ""))
 
@@ -314,8 +446,14 @@ ROUTES = {
     "/statements": statements_page,
     "/viewer": viewer_page,
     "/printpreview": preview_page,
+    "/insurance": lambda s, q: page("보험료 조회", INSURANCE),
+    "/helppopup": help_popup,
+    "/letters": lambda s, q: page("안내문 조회", LETTERS),
+    "/letter": letter_page,
+    "/letterbody": letter_body,
 }
-API = {"/api/login": login, "/api/login2": login2, "/api/income": income, "/api/print": print_document}
+API = {"/api/login": login, "/api/login2": login2, "/api/income": income, "/api/print": print_document,
+       "/api/insurance": insurance, "/api/letters": letters}
 
 os.makedirs(opts.state, exist_ok=True)
 cert, key = os.path.join(opts.state, "hometax.crt"), os.path.join(opts.state, "hometax.key")
