@@ -26,12 +26,19 @@ iframe{{border:1px solid #999}} td,th{{border:1px solid #ccc;padding:2px 6px}} t
 .MLjqui-grid-cell-selected{{background:#36c;color:#fff}}</style>
 <script>
 function placeAt(el, X, Y) {{
-  var x = X - top.screenX - (top.outerWidth - top.innerWidth), y = Y - top.screenY - (top.outerHeight - top.innerHeight);
-  for (var w = window; w !== top; w = w.parent) {{
-    var r = w.frameElement.getBoundingClientRect(); x -= r.left + w.frameElement.clientLeft; y -= r.top + w.frameElement.clientTop;
+  // Keeps el centred on the screen point (X, Y), as the window, its bars and frames move.
+  function place() {{
+    if (!top.outerHeight) {{ setTimeout(place, 100); return; }}
+    var x = X - top.screenX - (top.outerWidth - top.innerWidth), y = Y - top.screenY - (top.outerHeight - top.innerHeight);
+    for (var w = window; w !== top; w = w.parent) {{
+      var r = w.frameElement.getBoundingClientRect(); x -= r.left + w.frameElement.clientLeft; y -= r.top + w.frameElement.clientTop;
+    }}
+    el.style.position = 'fixed'; el.style.width = '140px'; el.style.height = '44px';
+    el.style.left = (x - 70) + 'px'; el.style.top = (y - 22) + 'px';
   }}
-  el.style.position = 'fixed'; el.style.width = '140px'; el.style.height = '44px';
-  el.style.left = (x - 70) + 'px'; el.style.top = (y - 22) + 'px';
+  place();
+  window.addEventListener('resize', place);
+  top.addEventListener('resize', place);
 }}
 function printPreview(doc, client) {{
   window.open('/printpreview?doc=' + encodeURIComponent(doc) + '&client=' + encodeURIComponent(client), '_blank', 'width=900,height=700');

@@ -40,7 +40,8 @@ def rewrite(method, path, body):
         c = request.get("capabilities", {})
         if "alwaysMatch" in c:
             c["alwaysMatch"] = chrome_capabilities(c["alwaysMatch"])
-        c["firstMatch"] = [chrome_capabilities(m) for m in c.get("firstMatch", [{}])]
+        else:
+            c["firstMatch"] = [chrome_capabilities(m) for m in c.get("firstMatch", [{}])]
         request.pop("desiredCapabilities", None)
         return path, json.dumps(request).encode()
     m = re.fullmatch(r"(/session/[^/]+/window)/maximize", path)
