@@ -406,6 +406,16 @@ namespace LANVITO
                     for (int j = 0; j < rowsElements.Count; j++)
                     {
                         var tdelements = rowsElements[j].FindElements(OpenQA.Selenium.By.TagName("td"));
+
+                        // Opens the row's receipt (its cell 6) and prints it; as PDF it is saved
+                        // under the row's name and resident number in the receipts folder.
+                        if (chkPrintPdf.Checked)
+                        {
+                            string receiptPath = mPathHomeTaxJonhap_jeobsu + @"\" + SAUtil.ReplaceFileName(tdelements[2].Text + "_" + tdelements[3].Text) + ".pdf";
+                            this.Invoke(new MethodInvoker(delegate () { Clipboard.SetText(receiptPath); }));
+                        }
+                        tdelements[6].Click();
+                        PrintRoutine();
                     }
 
                     if (page < (totalPages - 1))

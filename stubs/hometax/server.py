@@ -272,9 +272,91 @@ LETTER = """
 <script>
 placeAt(document.getElementById('btnLetterPrint'), 1158, 270);
 document.addEventListener('keydown', function (ev) {{
-  if (ev.ctrlKey && (ev.key === 'p' || ev.key === 'P')) {{ ev.preventDefault(); printPreview({jdoc}, {jclient}); }}
+  if (ev.ctrlKey && (ev.key === 'p' || ev.key === 'P')) {{ ev.preventDefault(); document.getElementById('btnLetterPrint').click(); }}
 }});
 </script>"""
+
+
+RECEIPTS = """
+<div><a id="tabControl1_UTERNAAZ11_tab_tabs1_UTERNAAZ11">신고내역</a>
+ <a id="tabControl1_UTERNAAZ11_tab_tabs2_UTERNAAZ11" onclick="document.getElementById('tab2').style.display='block'">접수증</a></div>
+<div id="tab2" style="display:none">
+ <select id="edtGrdRowNum"><option>10개씩 보기</option><option>20개씩 보기</option><option>50개씩 보기</option></select>
+ <button id="trigger70_UTERNAAZ31" onclick="search()">조회하기</button> 총 <span id="textbox1580_UTERNAAZ31"></span>건
+ <table><tbody id="ttirnam101DVOListDes_body_tbody"></tbody></table>
+ <div id="pglNavi5"></div>
+</div>
+<script>
+var rows = [], size = 10;
+function search() {
+  rows = post('/api/receipts', {}).receipts;
+  size = parseInt(document.getElementById('edtGrdRowNum').value);
+  document.getElementById('textbox1580_UTERNAAZ31').textContent = rows.length;
+  var pager = document.getElementById('pglNavi5');
+  pager.innerHTML = '';
+  for (var n = 1; n <= Math.ceil(rows.length / size); n++) {
+    var a = document.createElement('a');
+    a.id = 'pglNavi5_page_' + n; a.textContent = n;
+    a.onclick = (function (n) { return function () { show(n); }; })(n);
+    pager.appendChild(a);
+  }
+  show(1);
+  alert('조회되었습니다.');
+}
+function show(n) {
+  var body = document.getElementById('ttirnam101DVOListDes_body_tbody');
+  while (body.rows.length) body.deleteRow(0);
+  rows.slice((n - 1) * size, n * size).forEach(function (r, i) {
+    var tr = body.insertRow();
+    [(n - 1) * size + i + 1, '종합소득세', r.name, r.jumin, r.date, r.no, '보기'].forEach(function (text) { tr.insertCell().textContent = text; });
+    tr.cells[6].style.cursor = 'pointer';
+    tr.cells[6].onclick = function () {
+      window.open('/viewer?doc=' + encodeURIComponent('접수증 ' + r.no) + '&client=' + encodeURIComponent(r.jumin), '_blank', 'width=1000,height=800');
+    };
+  });
+}
+</script>"""
+
+
+CORP_SECTIONS = [("btnPartPrint1", "주요안내"), ("btnPartPrint2", "기업 분석자료"), ("trigger102", "신고 참고자료"),
+                 ("trigger107", "신고시 유의사항"), ("trigger108", "절세도움말"), ("trigger109", "세법도우미")]
+
+CORP = """
+<p>법인세 신고도움 서비스</p>
+사업자등록번호 <input id="txtTin01_iframe" maxlength="3">-<input id="txtTin02_iframe" maxlength="2">-<input id="txtTin03_iframe" maxlength="5">
+<button id="btnSearch" onclick="search()">조회</button> <span id="corpName"></span>
+<button id="btnPrint" onclick="report('법인세 신고도움 서비스 전체')">일괄출력</button>
+<div>{tabs}</div><div>{sections}</div>
+<script>
+var tin = '';
+function search() {{
+  tin = ['txtTin01_iframe', 'txtTin02_iframe', 'txtTin03_iframe'].map(function (id) {{ return document.getElementById(id).value; }}).join('');
+  var r = post('/api/corp', {{tin: tin}});
+  if (r.error) {{ tin = ''; alert(r.error); return; }}
+  document.getElementById('corpName').textContent = r.name;
+}}
+function tab(n) {{
+  document.querySelectorAll('.section').forEach(function (s, i) {{ s.style.display = i === n - 1 ? 'block' : 'none'; }});
+}}
+function report(doc) {{
+  window.open('/viewer?doc=' + encodeURIComponent(doc) + '&client=' + tin, '_blank', 'width=1000,height=800');
+}}
+</script>"""
+
+
+def corp_page(session, q):
+    tabs = " ".join('<a id="tabControl1_UTERNAAA98_tab_tabs%d_UTERNAAA98" onclick="tab(%d)">%s</a>' % (n, n, e(name))
+                    for n, (_, name) in enumerate(CORP_SECTIONS, 1))
+    sections = "".join('<div class="section" style="display:none">%s <button id="%s" onclick="report(%s)">인쇄</button></div>'
+                       % (e(name), button, e(json.dumps(name))) for button, name in CORP_SECTIONS)
+    return page("법인세 신고도움 서비스", CORP.format(tabs=tabs, sections=sections))
+
+
+def corp(session, body):
+    company = DATA["companies"].get(body.get("tin", ""))
+    if not company:
+        return {"error": "조회된 법인이 없습니다."}
+    return company
 
 
 def letter_title(letter):
@@ -458,9 +540,12 @@ ROUTES = {
     "/letters": lambda s, q: page("안내문 조회", LETTERS),
     "/letter": letter_page,
     "/letterbody": letter_body,
+    "/receipts": lambda s, q: page("신고서 접수증", RECEIPTS),
+    "/corp": corp_page,
 }
 API = {"/api/login": login, "/api/login2": login2, "/api/income": income, "/api/print": print_document,
-       "/api/insurance": insurance, "/api/letters": letters}
+       "/api/insurance": insurance, "/api/letters": letters,
+       "/api/receipts": lambda s, b: {"receipts": DATA["receipts"]}, "/api/corp": corp}
 
 os.makedirs(opts.state, exist_ok=True)
 cert, key = os.path.join(opts.state, "hometax.crt"), os.path.join(opts.state, "hometax.key")
