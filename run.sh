@@ -38,6 +38,7 @@ lpadmin -d Office_Laser
 cd "$OUT"
 case "${1:-start}" in
   start)
+    echo "HomeTax stand-in on port $HOMETAX_PORT; what it prints goes to $HOMETAX_STATE/print.log"
     mono LANVITO.exe
     ;;
   test)
