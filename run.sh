@@ -42,10 +42,10 @@ case "${1:-start}" in
     mono LANVITO.exe
     ;;
   test)
+    PACKAGES=$(dotnet nuget locals global-packages --list | sed 's/^global-packages: //')
+    NUNIT=$(ls "$PACKAGES"/nunit.consolerunner/*/tools/nunit3-console.exe | tail -n 1)
     export HOME=$(mktemp -d)
     export LD_LIBRARY_PATH=$OUT
-    NUNIT=$(ls ~/.nuget/packages/nunit.consolerunner/*/tools/nunit3-console.exe 2>/dev/null || true)
-    [ -n "$NUNIT" ] || NUNIT=$(ls /root/.nuget/packages/nunit.consolerunner/*/tools/nunit3-console.exe)
     status=0
     mono "$NUNIT" "$ROOT/tests/bin/Debug/net48/LANVITO.Tests.dll" --inprocess --noheader \
       --result="$ROOT/TestResult.xml" "${@:2}" || status=$?
