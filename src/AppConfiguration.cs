@@ -4,10 +4,13 @@ namespace LANVITO
 {
     /// <summary>
     /// The program's settings, kept in the appSettings of LANVITO.exe.config beside the exe. The
-    /// file is read afresh on every call, so a value saved earlier in the same run is seen.
+    /// file is read afresh on every call, so a value saved earlier in the same run is seen. The
+    /// forms' workers read it while the screens save to it, so one call at a time touches the file.
     /// </summary>
     public static class AppConfiguration
     {
+        static readonly object fileLock = new object();
+
         static Configuration Open()
         {
             return ConfigurationManager.OpenExeConfiguration(typeof(AppConfiguration).Assembly.Location);
@@ -16,22 +19,28 @@ namespace LANVITO
         /// <summary>The saved value, or "" when the key is not there.</summary>
         public static string GetAppConfig(string key)
         {
-            KeyValueConfigurationElement setting = Open().AppSettings.Settings[key];
-            return setting == null ? "" : setting.Value;
+            lock (fileLock)
+            {
+                KeyValueConfigurationElement setting = Open().AppSettings.Settings[key];
+                return setting == null ? "" : setting.Value;
+            }
         }
 
         public static void SetAppConfig(string key, string value)
         {
-            Configuration config = Open();
-            if (config.AppSettings.Settings[key] == null)
+            lock (fileLock)
             {
-                config.AppSettings.Settings.Add(key, value);
+                Configuration config = Open();
+                if (config.AppSettings.Settings[key] == null)
+                {
+                    config.AppSettings.Settings.Add(key, value);
+                }
+                else
+                {
+                    config.AppSettings.Settings[key].Value = value;
+                }
+                config.Save(ConfigurationSaveMode.Modified);
             }
-            else
-            {
-                config.AppSettings.Settings[key].Value = value;
-            }
-            config.Save(ConfigurationSaveMode.Modified);
         }
     }
 }

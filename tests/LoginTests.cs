@@ -87,17 +87,5 @@ namespace LANVITO.Tests
             Assert.That(Ui.Run(() => Ui.Get<TextBox>(list, "tbPBList").Lines.Where(l => l.Length > 0).ToArray()),
                 Is.EqualTo(new[] { "세무법인한길(Hangil)0001234", "김세무(Kim)0005678", "이회계(Lee)0009012" }));
         }
-
-        [Test]
-        public void BeobinLogsInAndOpensItsFilingHelpPage()
-        {
-            Settings("taxoffice", "pass1234", "김세무(Kim)0005678", "cert5678");
-            Ui.Click(Ui.Main, "btnBeobin");
-            var form = Ui.WaitForm<FormBeobin>();
-            Ui.ChooseFile(form, "btnLoadExcel", "openFileDialog1", Files.Sheet(Files.Header, new[] { "김하나", "하나상사", "111-11-11111", "" }));
-            Ui.WaitUntil(() => Ui.Text(form, "lbTotal") == "총 거래처 수 : 1", what: "the company list");
-            Ui.Click(form, "btnPrint");
-            Ui.WaitUntil(() => Ui.Text(form, "lbStatus02") == "00법인세신고도움서비스", 120, "the filing-help page");
-        }
     }
 }

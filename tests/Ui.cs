@@ -24,6 +24,8 @@ namespace LANVITO.Tests
                     var ready = new ManualResetEvent(false);
                     var thread = new Thread(() =>
                     {
+                        // An exception left by a screen of an earlier test must not end the loop.
+                        Application.ThreadException += (s, e) => Console.WriteLine(e.Exception);
                         main = new Form1();
                         main.Load += (s, e) => ready.Set();
                         Application.Run(main);
