@@ -24,7 +24,7 @@ export HOMETAX_STATE=${HOMETAX_STATE:-$(mktemp -d)}
 export HOMETAX_PORT=$(python3 -c 'import socket; s=socket.socket(); s.bind(("127.0.0.1", 0)); print(s.getsockname()[1])')
 python3 stubs/hometax/server.py --port "$HOMETAX_PORT" --state "$HOMETAX_STATE" &
 HOMETAX_PID=$!
-trap 'kill $HOMETAX_PID 2>/dev/null; pkill -f "msedgedriver_108.exe"; pkill -f -- "--user-data-dir=${TMPDIR:-/tmp}/msedge-"; true' EXIT
+trap 'set +e; kill $HOMETAX_PID 2>/dev/null; pkill -f "msedgedriver_108.exe"; pkill -f -- "--user-data-dir=${TMPDIR:-/tmp}/msedge-"; true' EXIT
 for _ in $(seq 50); do python3 -c "import socket; socket.create_connection(('127.0.0.1', $HOMETAX_PORT))" 2>/dev/null && break; sleep 0.2; done
 
 # Printers: two CUPS queues, the first the default, so that the printer panels list real ones.
