@@ -11,6 +11,20 @@ namespace LANVITO.Tests
     {
         public static JObject Data = JObject.Parse(File.ReadAllText(Path.Combine(TestContext.CurrentContext.TestDirectory, "../../../../stubs/hometax/data.json")));
 
+        // Clients of the stand-in's data file: three known persons and one it does not know.
+        public static readonly string[] Kim = { "김하나", "하나상사", "111-11-11111", "800101-1000001" };
+        public static readonly string[] Lee = { "이두리", "두리상회", "222-22-22222", "810202-2000002" };
+        public static readonly string[] Park = { "박세찌", "세찌마트", "333-33-33333", "820303-1000003" };
+        public static readonly string[] Choi = { "최네시", "네시상사", "444-44-44444", "830404-1000004" };
+
+        /// <summary>What option 1 prints for a client: the preview, then each statement.</summary>
+        public static Tuple<string, string>[] OptionOnePrints(string[] client)
+        {
+            var jumin = client[3].Replace("-", "");
+            return new[] { Tuple.Create("종합소득세 신고도움 서비스 미리보기", jumin) }.Concat(
+                Person(jumin)["income"]["statements"].Select(s => Tuple.Create("지급명세서 " + s[3] + " " + s[5], jumin))).ToArray();
+        }
+
         public static JObject Person(string jumin) => (JObject)Data["persons"][jumin.Replace("-", "")];
 
         static string LogPath => Path.Combine(Environment.GetEnvironmentVariable("HOMETAX_STATE"), "print.log");

@@ -6,6 +6,7 @@ using LANVITO.Models;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using NUnit.Framework;
+using static LANVITO.Tests.HomeTax;
 
 namespace LANVITO.Tests
 {
@@ -13,10 +14,6 @@ namespace LANVITO.Tests
     [TestFixture, NonParallelizable]
     public class OptionOneTests
     {
-        static readonly string[] Kim = { "김하나", "하나상사", "111-11-11111", "800101-1000001" };
-        static readonly string[] Lee = { "이두리", "두리상회", "222-22-22222", "810202-2000002" };
-        static readonly string[] Choi = { "최네시", "네시상사", "444-44-44444", "830404-1000004" };
-        static readonly string[] Park = { "박세찌", "세찌마트", "333-33-33333", "820303-1000003" };
 
         [TearDown]
         public void TearDown() => LoginTests.CloseAll();
@@ -77,12 +74,7 @@ namespace LANVITO.Tests
         public void PrintModePrintsThePreviewAndEveryStatementOfEachClient()
         {
             Run(false, Kim, Lee);
-            var expected = new[] { Kim, Lee }.SelectMany(c =>
-            {
-                var jumin = c[3].Replace("-", "");
-                return new[] { Tuple.Create("종합소득세 신고도움 서비스 미리보기", jumin) }.Concat(
-                    HomeTax.Person(jumin)["income"]["statements"].Select(s => Tuple.Create("지급명세서 " + s[3] + " " + s[5], jumin)));
-            });
+            var expected = new[] { Kim, Lee }.SelectMany(OptionOnePrints);
             Assert.That(HomeTax.Printed(), Is.EqualTo(expected));
             Assert.That(Directory.GetFiles(Folder("안내문정보1")), Is.Empty);
         }

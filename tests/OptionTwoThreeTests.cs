@@ -4,6 +4,7 @@ using System.Linq;
 using LANVITO.Models;
 using Newtonsoft.Json;
 using NUnit.Framework;
+using static LANVITO.Tests.HomeTax;
 
 namespace LANVITO.Tests
 {
@@ -11,10 +12,6 @@ namespace LANVITO.Tests
     [TestFixture, NonParallelizable]
     public class OptionTwoThreeTests
     {
-        static readonly string[] Kim = { "김하나", "하나상사", "111-11-11111", "800101-1000001" };
-        static readonly string[] Lee = { "이두리", "두리상회", "222-22-22222", "810202-2000002" };
-        static readonly string[] Park = { "박세찌", "세찌마트", "333-33-33333", "820303-1000003" };
-        static readonly string[] Choi = { "최네시", "네시상사", "444-44-44444", "830404-1000004" };
 
         [TearDown]
         public void TearDown() => LoginTests.CloseAll();
@@ -26,13 +23,6 @@ namespace LANVITO.Tests
             HomeTax.ClearPrintLog();
             Ui.Click(form, "btnPrint");
             Ui.WaitUntil(() => Ui.Text(form, "lbStatus02") == "출력종료", 1500, "the end of the run");
-        }
-
-        static Tuple<string, string>[] Option1(string[] client)
-        {
-            var jumin = client[3].Replace("-", "");
-            return new[] { Tuple.Create("종합소득세 신고도움 서비스 미리보기", jumin) }.Concat(
-                HomeTax.Person(jumin)["income"]["statements"].Select(s => Tuple.Create("지급명세서 " + s[3] + " " + s[5], jumin))).ToArray();
         }
 
         static Tuple<string, string>[] Option2(string[] client)
@@ -77,7 +67,7 @@ namespace LANVITO.Tests
             var kimLetter = Tuple.Create("안내문 F유형", "8001011000001");
             var leeLetter = Tuple.Create("안내문 A유형", "8102022000002");
             Assert.That(HomeTax.Printed(), Is.EqualTo(
-                Option1(Kim).Concat(Option2(Kim)).Concat(new[] { kimLetter }).Concat(Option1(Lee)).Concat(Option2(Lee)).Concat(new[] { leeLetter })));
+                OptionOnePrints(Kim).Concat(Option2(Kim)).Concat(new[] { kimLetter }).Concat(OptionOnePrints(Lee)).Concat(Option2(Lee)).Concat(new[] { leeLetter })));
         }
     }
 }
