@@ -18,15 +18,6 @@ if [ -z "${DISPLAY:-}" ]; then
   fi
 fi
 
-# The HomeTax stand-in, on a free port of this machine; the driver stand-in maps the site's host
-# name to it. Its print log is $HOMETAX_STATE/print.log.
-export HOMETAX_STATE=${HOMETAX_STATE:-$(mktemp -d)}
-export HOMETAX_PORT=$(python3 -c 'import socket; s=socket.socket(); s.bind(("127.0.0.1", 0)); print(s.getsockname()[1])')
-python3 stubs/hometax/server.py --port "$HOMETAX_PORT" --state "$HOMETAX_STATE" &
-HOMETAX_PID=$!
-trap 'set +e; kill $HOMETAX_PID 2>/dev/null; pkill -f "msedgedriver_108.exe"; pkill -f -- "--user-data-dir=${TMPDIR:-/tmp}/msedge-"; true' EXIT
-for _ in $(seq 50); do python3 -c "import socket; socket.create_connection(('127.0.0.1', $HOMETAX_PORT))" 2>/dev/null && break; sleep 0.2; done
-
 # Printers: two CUPS queues, the first the default, so that the printer panels list real ones.
 pgrep -x cupsd >/dev/null || cupsd
 for _ in $(seq 50); do lpstat -r >/dev/null 2>&1 && break; sleep 0.2; done
@@ -34,6 +25,19 @@ for queue in Office_Laser Office_Color; do
   lpstat -p "$queue" >/dev/null 2>&1 || lpadmin -p "$queue" -E -v socket://localhost:9100 -m drv:///sample.drv/generic.ppd 2>/dev/null
 done
 lpadmin -d Office_Laser
+
+# The HomeTax stand-in, on a free port of this machine; the driver stand-in maps the site's host
+# name to it. Its print log is $HOMETAX_STATE/print.log.
+export HOMETAX_STATE=${HOMETAX_STATE:-$(mktemp -d)}
+export HOMETAX_PORT=$(python3 -c 'import socket; s=socket.socket(); s.bind(("127.0.0.1", 0)); print(s.getsockname()[1])')
+python3 stubs/hometax/server.py --port "$HOMETAX_PORT" --state "$HOMETAX_STATE" &
+HOMETAX_PID=$!
+# On exit, end what this run started, and only that: its HomeTax stand-in and every process that
+# carries its HOMETAX_PORT (the driver stand-ins, chromedrivers and Chromium started under the
+# program or the test runner; not the trap's own commands), then wait until they are gone.
+ours() { grep -lzx "HOMETAX_PORT=$HOMETAX_PORT" /proc/[0-9]*/environ 2>/dev/null | cut -d/ -f3; }
+trap 'set +e; export -n HOMETAX_PORT; kill $HOMETAX_PID $(ours) 2>/dev/null; for _ in $(seq 50); do [ -z "$(ours)" ] && break; sleep 0.2; done; true' EXIT
+for _ in $(seq 50); do python3 -c "import socket; socket.create_connection(('127.0.0.1', $HOMETAX_PORT))" 2>/dev/null && break; sleep 0.2; done
 
 cd "$OUT"
 case "${1:-start}" in

@@ -5,8 +5,9 @@
 # on to it, with two rewrites: a new session's Edge capabilities become Chrome ones (Chromium on
 # the program's X display, 1920x1080 at 0,0, a fresh profile, no network but the HomeTax stand-in
 # at 127.0.0.1:$HOMETAX_PORT), and window/maximize, which needs a window manager that Xvfb lacks,
-# becomes a 1920x1080 window rect. GET /shutdown is passed on, and then it exits.
-import http.client, json, os, re, shutil, socket, subprocess, sys, tempfile, threading
+# becomes a 1920x1080 window rect. GET /shutdown is passed on, and then it exits. However it ends,
+# a signal included, it ends its chromedriver and the Chromium that this started (one process group).
+import http.client, json, os, re, shutil, signal, socket, subprocess, sys, tempfile, threading
 from http.server import BaseHTTPRequestHandler, ThreadingHTTPServer
 
 port = int(next(a.split("=", 1)[1] for a in sys.argv[1:] if a.startswith("--port=")))
@@ -14,7 +15,7 @@ with socket.socket() as s:
     s.bind(("127.0.0.1", 0))
     inner = s.getsockname()[1]
 profile = tempfile.mkdtemp(prefix="msedge-")
-chromedriver = subprocess.Popen(["chromedriver", "--port=%d" % inner],
+chromedriver = subprocess.Popen(["chromedriver", "--port=%d" % inner], start_new_session=True,
                                 stdout=subprocess.DEVNULL, stderr=subprocess.DEVNULL)
 ARGS = ["--no-sandbox", "--disable-gpu", "--disable-dev-shm-usage", "--no-first-run",
         "--disable-background-networking", "--disable-component-update", "--disable-sync",
@@ -86,8 +87,17 @@ for _ in range(100):
     except OSError:
         threading.Event().wait(0.1)
 server = ThreadingHTTPServer(("127.0.0.1", port), Proxy)
+for sig in (signal.SIGTERM, signal.SIGHUP):
+    signal.signal(sig, lambda *_: sys.exit())
 try:
     server.serve_forever()
 finally:
-    chromedriver.terminate()
+    os.killpg(chromedriver.pid, signal.SIGTERM)
+    chromedriver.wait()
+    try:
+        for _ in range(100):
+            os.killpg(chromedriver.pid, 0)
+            threading.Event().wait(0.1)
+    except ProcessLookupError:
+        pass
     shutil.rmtree(profile, ignore_errors=True)
