@@ -94,7 +94,7 @@ try:
 finally:
     os.killpg(chromedriver.pid, signal.SIGTERM)
     chromedriver.wait()
-    try:
+    try:  # up to 10 s for its Chromium to end, so that its profile can go too
         for _ in range(100):
             os.killpg(chromedriver.pid, 0)
             threading.Event().wait(0.1)
