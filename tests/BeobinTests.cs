@@ -10,8 +10,8 @@ namespace LANVITO.Tests
     [TestFixture, NonParallelizable]
     public class BeobinTests
     {
-        static readonly string[] Hana = { "김하나", "하나상사", "111-11-11111", "" };
-        static readonly string[] Duri = { "이두리", "두리상회", "222-22-22222", "" };
+        public static readonly string[] Hana = { "김하나", "하나상사", "111-11-11111", "" };
+        public static readonly string[] Duri = { "이두리", "두리상회", "222-22-22222", "" };
         static readonly string[] Nobody = { "최네시", "네시상사", "444-44-44444", "" };
 
         [TearDown]

@@ -33,18 +33,10 @@ namespace LANVITO.Tests
             return Ui.WaitForm<FormJonghap>();
         }
 
-        static string[] Client(string owner, string company, string companyNo, string jumin)
-        {
-            return new[] { owner, company, companyNo, jumin };
-        }
-
         [Test]
         public void JonghapReadsTheClientListAndRereadsTheLastFile()
         {
-            var path = Files.Sheet(Files.Header,
-                Client("김하나", "하나상사", "111-11-11111", "800101-1000001"),
-                Client("이두리", "두리상회", "222-22-22222", "810202-2000002"),
-                Client("박세찌", "세찌마트", "333-33-33333", "820303-1000003"));
+            var path = Files.Sheet(Files.Header, HomeTax.Kim, HomeTax.Lee, HomeTax.Park);
             var form = OpenJonghap();
             Ui.ChooseFile(form, "btnLoadExcel", "openFileDialog1", path);
             Ui.WaitUntil(() => Ui.Text(form, "lbTotal") == "총 거래처 수 : 3", what: "the grid to fill");
@@ -54,7 +46,7 @@ namespace LANVITO.Tests
             Ui.ClickCell(form, "dataGridView1", "CellDoubleClick", 2);
             Assert.That(Ui.Text(form, "lbCurrentCompany"), Is.EqualTo("3 820303-1000003"));
 
-            Files.Write(path, Files.Header, Client("최네시", "네시상사", "444-44-44444", "830404-1000004"));
+            Files.Write(path, Files.Header, HomeTax.Choi);
             Ui.Click(form, "btnLoadExcelAgain");
             Ui.WaitUntil(() => Ui.Text(form, "lbTotal") == "총 거래처 수 : 1", what: "the grid to refill");
             Assert.That(Ui.Text(form, "lbCurrentCompany"), Is.EqualTo("1 830404-1000004"));
@@ -71,9 +63,7 @@ namespace LANVITO.Tests
         [Test]
         public void BeobinReadsTheCompanyListAndAClickedRowBecomesCurrent()
         {
-            var path = Files.Sheet(Files.Header,
-                Client("김하나", "하나상사", "111-11-11111", ""),
-                Client("이두리", "두리상회", "222-22-22222", ""));
+            var path = Files.Sheet(Files.Header, BeobinTests.Hana, BeobinTests.Duri);
             Ui.Click(Ui.Main, "btnBeobin");
             var form = Ui.WaitForm<FormBeobin>();
             Ui.ChooseFile(form, "btnLoadExcel", "openFileDialog1", path);

@@ -33,7 +33,7 @@ namespace LANVITO.Tests
             return form;
         }
 
-        public static readonly string[][] OneClient = { new[] { "김하나", "하나상사", "111-11-11111", "800101-1000001" } };
+        public static readonly string[][] OneClient = { HomeTax.Kim };
 
         /// <summary>Closes the screens and the browsers they left open.</summary>
         public static void CloseAll()

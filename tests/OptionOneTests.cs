@@ -14,7 +14,6 @@ namespace LANVITO.Tests
     [TestFixture, NonParallelizable]
     public class OptionOneTests
     {
-
         [TearDown]
         public void TearDown() => LoginTests.CloseAll();
 

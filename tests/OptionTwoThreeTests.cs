@@ -12,7 +12,6 @@ namespace LANVITO.Tests
     [TestFixture, NonParallelizable]
     public class OptionTwoThreeTests
     {
-
         [TearDown]
         public void TearDown() => LoginTests.CloseAll();
 
