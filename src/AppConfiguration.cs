@@ -26,6 +26,13 @@ namespace LANVITO
             }
         }
 
+        /// <summary>The delayspeed setting (10 = normal speed); 10 when it is left empty.</summary>
+        public static int GetDelaySpeed()
+        {
+            string delayspeed = GetAppConfig("delayspeed");
+            return delayspeed.Length > 0 ? int.Parse(delayspeed) : 10;
+        }
+
         public static void SetAppConfig(string key, string value)
         {
             lock (fileLock)

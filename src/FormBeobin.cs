@@ -90,7 +90,7 @@ namespace LANVITO
                                 eddriver_path = "msedgedriver_121.exe";
                             }
 
-                            if (version.StartsWith("12"))
+                            if (!eddriver_path.Equals("msedgedriver_108.exe"))
                             {
                                 Text = string.Format("CYTEVEL V {0} , edge version {1}", System.Reflection.Assembly.GetEntryAssembly().GetName().Version.ToString().Substring(0, System.Reflection.Assembly.GetEntryAssembly().GetName().Version.ToString().Length - 2), version);
                             }
@@ -209,6 +209,7 @@ namespace LANVITO
 
         private void btnPrint_Click(object sender, EventArgs e)
         {
+            if (backgroundWorkerLOGIN.IsBusy) return;
             goMenu = 1;
             backgroundWorkerLOGIN.RunWorkerAsync();
         }
@@ -231,86 +232,94 @@ namespace LANVITO
             Microsoft.Office.Interop.Excel.Workbook xlWorkbook = xlApp.Workbooks.Open(mFilename);
             Microsoft.Office.Interop.Excel._Worksheet xlWorksheet = xlWorkbook.Sheets[1];
             Microsoft.Office.Interop.Excel.Range xlRange = xlWorksheet.UsedRange;
-
-            int rowCount = xlRange.Rows.Count + 1;
-            int colCount = xlRange.Columns.Count;
-            int row_index = 1;
-
-            mGridTable.Clear();
-            mGridTable.Columns.Clear();
-            int colIndexLast = 0;
-            mGridTable.Columns.Add("NO", typeof(string));
-            for (int i = 1; i <= colCount; i++)
+            try
             {
-                if (xlRange.Cells[1, i] != null && xlRange.Cells[1, i].Value2 != null)
-                {
-                    string colString = xlRange.Cells[1, i].Value2.ToString().Trim().Replace(" ","");
-                    Console.WriteLine(i.ToString() + "  " + xlRange.Cells[1, i].Value2.ToString());
-                    mGridTable.Columns.Add(colString, typeof(string));
-                    colIndexLast = i;
+                int rowCount = xlRange.Rows.Count + 1;
+                int colCount = xlRange.Columns.Count;
+                int row_index = 1;
 
-                    if(colString.Equals("사업자번호") || colString.Equals("사업자등록번호"))
+                mGridTable.Clear();
+                mGridTable.Columns.Clear();
+                int colIndexLast = 0;
+                mGridTable.Columns.Add("NO", typeof(string));
+                for (int i = 1; i <= colCount; i++)
+                {
+                    if (xlRange.Cells[1, i] != null && xlRange.Cells[1, i].Value2 != null)
                     {
-                        mCompanyNoIndex = i;
+                        string colString = xlRange.Cells[1, i].Value2.ToString().Trim().Replace(" ","");
+                        Console.WriteLine(i.ToString() + "  " + xlRange.Cells[1, i].Value2.ToString());
+                        mGridTable.Columns.Add(colString, typeof(string));
+                        colIndexLast = i;
+
+                        if(colString.Equals("사업자번호") || colString.Equals("사업자등록번호"))
+                        {
+                            mCompanyNoIndex = i;
+                        }
+                        if(colString.Equals("거래처명") || colString.Equals("상호") || colString.Equals("사업자명"))
+                        {
+                            mCompanyNameIndex = i;
+                        }
+                        if (colString.Equals("대표자명") )
+                        {
+                            mOwnerIndex = i;
+                        }
                     }
-                    if(colString.Equals("거래처명") || colString.Equals("상호") || colString.Equals("사업자명"))
+                    else
                     {
-                        mCompanyNameIndex = i;
-                    }
-                    if (colString.Equals("대표자명") )
-                    {
-                        mOwnerIndex = i;
+                        mGridTable.Columns.Add();
                     }
                 }
-            }
-            int addRowcount = 0;
-            for (int i = 2; i < rowCount; i++)
-            {
-                string[] str = new string[colIndexLast + 1];
-                str[0] = string.Format("{0}", i - 1);
-
-                bool isAdd = false;
-                for(int j=1;j<=colIndexLast;j++)
+                int addRowcount = 0;
+                for (int i = 2; i < rowCount; i++)
                 {
-                    if (xlRange.Cells[i, j] != null && xlRange.Cells[i, j].Value2 != null)
+                    string[] str = new string[colIndexLast + 1];
+                    str[0] = string.Format("{0}", i - 1);
+
+                    bool isAdd = false;
+                    for(int j=1;j<=colIndexLast;j++)
                     {
-                        isAdd = true;
-                        if(j==colIndexLast)
+                        if (xlRange.Cells[i, j] != null && xlRange.Cells[i, j].Value2 != null)
                         {
-                            if (addRowcount < limit_max)
+                            isAdd = true;
+                            if(j==colIndexLast)
                             {
-                                addRowcount++;
+                                if (addRowcount < limit_max)
+                                {
+                                    addRowcount++;
+                                    str[j] = xlRange.Cells[i, j].Value2.ToString();
+                                    mGridTable.Rows.Add(str);
+                                    row_index++;
+                                }
+                            }
+                            else
+                            {
                                 str[j] = xlRange.Cells[i, j].Value2.ToString();
-                                mGridTable.Rows.Add(str);
-                                row_index++;
                             }
                         }
-                        else
+                        else if (j == colIndexLast && isAdd && addRowcount < limit_max)
                         {
-                            str[j] = xlRange.Cells[i, j].Value2.ToString();
+                            addRowcount++;
+                            mGridTable.Rows.Add(str);
+                            row_index++;
                         }
                     }
-                    else if (j == colIndexLast && addRowcount < limit_max)
-                    {
-                        addRowcount++;
-                        mGridTable.Rows.Add(str);
-                        row_index++;
-                    }
+                    if (isAdd == false) break;
                 }
-                if (isAdd == false) break;
             }
+            finally
+            {
+                System.GC.Collect();
+                System.GC.WaitForPendingFinalizers();
 
-            System.GC.Collect();
-            System.GC.WaitForPendingFinalizers();
+                Marshal.ReleaseComObject(xlRange);
+                Marshal.ReleaseComObject(xlWorksheet);
 
-            Marshal.ReleaseComObject(xlRange);
-            Marshal.ReleaseComObject(xlWorksheet);
+                xlWorkbook.Close();
+                Marshal.ReleaseComObject(xlWorkbook);
 
-            xlWorkbook.Close();
-            Marshal.ReleaseComObject(xlWorkbook);
-
-            xlApp.Quit();
-            Marshal.ReleaseComObject(xlApp);
+                xlApp.Quit();
+                Marshal.ReleaseComObject(xlApp);
+            }
         }
 
         private void backgroundWorker1_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
@@ -462,6 +471,7 @@ namespace LANVITO
                         driver.Close();
                         FormPBList formPBList = new FormPBList(pblist);
                         formPBList.ShowDialog();
+                        e.Cancel = true;
                         return;
 
                     }
@@ -494,6 +504,7 @@ namespace LANVITO
                         driver.Close();
                         FormPBList formPBList = new FormPBList(pblist);
                         formPBList.ShowDialog();
+                        e.Cancel = true;
                         return;
                     }
                 }
@@ -538,10 +549,12 @@ namespace LANVITO
             catch (ElementNotInteractableException selex)
             {
                 Console.WriteLine("osex ==>>" + selex.ToString());
+                isLoginError = true;
             }
             catch (Exception ex)
             {
                 Console.WriteLine("ex ==>>" + ex.ToString());
+                isLoginError = true;
             }
 
 
@@ -549,6 +562,7 @@ namespace LANVITO
 
         private void backgroundWorkerLOGIN_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
+            if (e.Cancelled) return;
             if(isLoginError)
             {
                 isLoginError = false;
@@ -556,7 +570,7 @@ namespace LANVITO
                 backgroundWorkerLOGIN.RunWorkerAsync();
                 return;
             }
-            int delayspeed = int.Parse(AppConfiguration.GetAppConfig("delayspeed"));
+            int delayspeed = AppConfiguration.GetDelaySpeed();
 
             Thread.Sleep(1000 * delayspeed / 10 * 3);
             driver.SwitchTo().ParentFrame();
@@ -573,7 +587,7 @@ namespace LANVITO
         private void bwOption01_DoWork(object sender, DoWorkEventArgs e) {
             try
             {
-                int delayspeed = int.Parse(AppConfiguration.GetAppConfig("delayspeed"));
+                int delayspeed = AppConfiguration.GetDelaySpeed();
                 var wait = new WebDriverWait(driver, TimeSpan.FromSeconds(10));
                 Thread.Sleep(1000 * delayspeed / 10);
                 string searchNo = dataGridView1.Rows[currentIndex].Cells[mCompanyNoIndex].Value.ToString().Replace("-", "");
@@ -720,6 +734,7 @@ namespace LANVITO
             catch (Exception exc)
             {
                 MessageBox.Show(exc.ToString());
+                isNotExist = true;
             }
             
 
@@ -741,7 +756,7 @@ namespace LANVITO
                         if (currentIndex >= dataGridView1.Rows.Count)
                         {
                             lbStatus02.Invoke((MethodInvoker)(() => lbStatus02.Text = "출력종료"));
-                            driver.Close();
+                            driver.Quit();
                         }
                         else
                         {
@@ -761,7 +776,7 @@ namespace LANVITO
                     if (currentIndex >= dataGridView1.Rows.Count)
                     {
                         lbStatus02.Invoke((MethodInvoker)(() => lbStatus02.Text = "출력종료"));
-                        driver.Close();
+                        driver.Quit();
                     }
                     else
                     {
@@ -776,7 +791,7 @@ namespace LANVITO
         public void PrintWork()
         {
             try {
-                int delayspeed = int.Parse(AppConfiguration.GetAppConfig("delayspeed"));
+                int delayspeed = AppConfiguration.GetDelaySpeed();
                 if (driver.WindowHandles.Count == 3)
                 {
                     driver.SwitchTo().Window(driver.WindowHandles.ToList().Last());
@@ -831,7 +846,7 @@ namespace LANVITO
         {
             try
             {
-                int delayspeed = int.Parse(AppConfiguration.GetAppConfig("delayspeed"));
+                int delayspeed = AppConfiguration.GetDelaySpeed();
 
                 if (driver.WindowHandles.Count == 3)
                 {
@@ -889,7 +904,7 @@ namespace LANVITO
                 if (currentIndex >= dataGridView1.Rows.Count)
                 {
                     lbStatus02.Invoke((MethodInvoker)(() => lbStatus02.Text = "출력종료"));
-                    driver.Close();
+                    driver.Quit();
                 }
                 else
                 {
@@ -902,7 +917,7 @@ namespace LANVITO
 
         void makeFolderJobNClipBoard(string stepName)
         {
-            int delayspeed = int.Parse(AppConfiguration.GetAppConfig("delayspeed"));
+            int delayspeed = AppConfiguration.GetDelaySpeed();
             string fname = AppConfiguration.GetAppConfig("userid1");
             string folName = mTargetPathStep1 + "\\" + fname.Trim();
             if (!Directory.Exists(folName))

@@ -13,6 +13,7 @@ namespace LANVITO.Tests
         public static readonly string[] Hana = { "김하나", "하나상사", "111-11-11111", "" };
         public static readonly string[] Duri = { "이두리", "두리상회", "222-22-22222", "" };
         static readonly string[] Nobody = { "최네시", "네시상사", "444-44-44444", "" };
+        static readonly string[] ShortNumber = { "정다섯", "다섯상점", "555-55", "" };
 
         [TearDown]
         public void TearDown()
@@ -41,7 +42,11 @@ namespace LANVITO.Tests
         [Test]
         public void AllAtOncePrintsEachKnownCompanysWholeReport()
         {
-            Print(Open(Hana, Nobody, Duri));
+            var form = Open(Hana, ShortNumber, Nobody, Duri);
+            HomeTax.ClearPrintLog();
+            Ui.Click(form, "btnPrint");
+            Assert.That(Ui.AnswerMessageBox(600), Does.Contain("ArgumentOutOfRangeException"));
+            Ui.WaitUntil(() => Ui.Text(form, "lbStatus02") == "출력종료", 900, "the end of the run");
             Assert.That(HomeTax.Printed(), Is.EqualTo(new[] {
                 Tuple.Create("법인세 신고도움 서비스 전체", "1111111111"), Tuple.Create("법인세 신고도움 서비스 전체", "2222222222") }));
         }
@@ -57,6 +62,18 @@ namespace LANVITO.Tests
             Assert.That(HomeTax.Printed(), Is.EqualTo(new[] {
                 Tuple.Create("주요안내", "1111111111"), Tuple.Create("세법도우미", "1111111111"),
                 Tuple.Create("주요안내", "2222222222"), Tuple.Create("세법도우미", "2222222222") }));
+        }
+
+        [Test]
+        public void AFailedLoginIsTriedAgain()
+        {
+            var form = Open(Hana);
+            AppConfiguration.SetAppConfig("userid1", "nobody"); // has no certificate to choose
+            Ui.Click(form, "btnPrint");
+            Ui.WaitUntil(() => Ui.Get<OpenQA.Selenium.IWebDriver>(form, "driver") != null, 60, "the browser");
+            AppConfiguration.SetAppConfig("userid1", "taxoffice");
+            Ui.WaitUntil(() => Ui.Text(form, "lbStatus02") == "출력종료", 900, "the end of the run");
+            Assert.That(HomeTax.Printed(), Is.EqualTo(new[] { Tuple.Create("법인세 신고도움 서비스 전체", "1111111111") }));
         }
 
         static void Choose(Form form, string printer)
@@ -78,6 +95,7 @@ namespace LANVITO.Tests
             Choose(jonghap, "Office_Laser");
 
             var form = Open(Hana);
+            AppConfiguration.SetAppConfig("delayspeed", "");
             Choose(form, "Office_Color");
             Ui.Check(form, "chkPrintPdf", true);
             Assert.That(Ui.MessageBoxShown(), Is.False);
