@@ -4,6 +4,7 @@ using OpenQA.Selenium.Chrome;
 using OpenQA.Selenium.Support.UI;
 using System;
 using System.ComponentModel;
+using System.Linq;
 using System.Reflection;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
@@ -18,138 +19,147 @@ namespace LANVITO
             Microsoft.Office.Interop.Excel.Workbook ExcelWorkbook = ExcelApp.Workbooks.Open(mExcelFileName);
             Microsoft.Office.Interop.Excel._Worksheet ExcelWorksheet = ExcelWorkbook.Sheets[1];
             Microsoft.Office.Interop.Excel.Range ExcelRange = ExcelWorksheet.UsedRange;
-
-            // Row 1 holds headers and data starts at row 2, so the +1 lets the loop below run i <
-            // ExcelRows. For example, 5 used rows gives ExcelRows 6 and reads rows 2 to 5.
-            int ExcelRows = ExcelRange.Rows.Count + 1;
-            int ExcelColumns = ExcelRange.Columns.Count;
-
-
-            int jCount = 1;
-            dt.Columns.Clear();
-            dt.Columns.Add("NO", typeof(string));
-
-            int CompanyNameIndex = 0;
-            for (int j = 1; j <= ExcelColumns; ++j)
+            try
             {
-                if (ExcelRange.Cells[1, j] != null && ExcelRange.Cells[1, j].Value2 != null)
+                // Row 1 holds headers and data starts at row 2, so the +1 lets the loop below run i <
+                // ExcelRows. For example, 5 used rows gives ExcelRows 6 and reads rows 2 to 5.
+                int ExcelRows = ExcelRange.Rows.Count + 1;
+                int ExcelColumns = ExcelRange.Columns.Count;
+
+
+                int jCount = 1;
+                dt.Columns.Clear();
+                dt.Columns.Add("NO", typeof(string));
+
+                int CompanyNameIndex = 0;
+                for (int j = 1; j <= ExcelColumns; ++j)
                 {
-                    // Spaces inside the header are also removed, so a header typed with spaces
-                    // still matches the exact names below.
-                    string sColName = ExcelRange.Cells[1, j].Value2.ToString().Trim().Replace(" ", "");
-                    Console.WriteLine(j.ToString() + "  " + ExcelRange.Cells[1, j].Value2.ToString());
-                    dt.Columns.Add(sColName, typeof(string));
-                    // After the loop this is the last column with a non-empty header. Each row is
-                    // cut at that column and is added only when the loop reaches it.
-                    CompanyNameIndex = j;
-
-                    // 4.2.2020 - 사업자번호 index 지정
-                    if (sColName.Equals("사업자번호") || sColName.Equals("사업자등록번호"))
+                    if (ExcelRange.Cells[1, j] != null && ExcelRange.Cells[1, j].Value2 != null)
                     {
-                        mCompanyNoIndex = j;
-                    }
+                        // Spaces inside the header are also removed, so a header typed with spaces
+                        // still matches the exact names below.
+                        string sColName = ExcelRange.Cells[1, j].Value2.ToString().Trim().Replace(" ", "");
+                        Console.WriteLine(j.ToString() + "  " + ExcelRange.Cells[1, j].Value2.ToString());
+                        dt.Columns.Add(sColName, typeof(string));
+                        // After the loop this is the last column with a non-empty header. Each row is
+                        // cut at that column and is added only when the loop reaches it.
+                        CompanyNameIndex = j;
 
-                    if (sColName.Equals("거래처명") || sColName.Equals("상호") || sColName.Equals("사업자명"))
-                    {
-                        mCompanyNameIndex = j;
-                    }
-
-                    if (sColName.Equals("대표자명") || sColName.Equals("이름"))
-                    {
-                        mOwnerIndex = j;
-                    }
-
-                    // Any header that begins with 주민 matches. If several do, the rightmost one
-                    // wins.
-                    if (sColName.StartsWith("주민"))
-                    {
-                        mJuminIndex = j;
-                    }
-                }
-
-            }
-
-
-            int limit = 1000;
-            int current = 0;
-
-            for (int i = 2; i < ExcelRows; ++i)
-            {
-                string[] list = new string[CompanyNameIndex + 1];
-                // Slot 0 is the running number, so the first data row gets 1.
-                list[0] = string.Format("{0}", i - 1);
-                for (int j = 1; j <= CompanyNameIndex; ++j)
-                {
-                    if (ExcelRange.Cells[i, j] != null && ExcelRange.Cells[i, j].Value2 != null)
-                    {
-                        if (j == CompanyNameIndex)
+                        // 4.2.2020 - 사업자번호 index 지정
+                        if (sColName.Equals("사업자번호") || sColName.Equals("사업자등록번호"))
                         {
-                            // At most 1000 rows are added. Rows after that are still read cell by
-                            // cell but then dropped.
-                            if (current < limit)
-                            {
-                                current++;
-                                list[j] = ExcelRange.Cells[i, j].Value2.ToString();
-                                dt.Rows.Add(list); ;
-                                ++jCount;
-
-                                // DoWork runs off the UI thread, so the label must be updated
-                                // through Invoke.
-                                if (InvokeRequired)
-                                {
-                                    Invoke(new MethodInvoker(delegate
-                                    {
-                                        lbGridViewOver.Text = string.Format("{0} {1} {2}", list[0], list[1], list[2]);
-
-                                    }));
-                                }
-                            }
+                            mCompanyNoIndex = j;
                         }
-                        else
+
+                        if (sColName.Equals("거래처명") || sColName.Equals("상호") || sColName.Equals("사업자명"))
                         {
-                            list[j] = ExcelRange.Cells[i, j].Value2.ToString();
+                            mCompanyNameIndex = j;
+                        }
+
+                        if (sColName.Equals("대표자명") || sColName.Equals("이름"))
+                        {
+                            mOwnerIndex = j;
+                        }
+
+                        // Any header that begins with 주민 matches. If several do, the rightmost one
+                        // wins.
+                        if (sColName.StartsWith("주민"))
+                        {
+                            mJuminIndex = j;
                         }
                     }
                     else
                     {
-                        // If the last cell is empty, the row is still added and that column stays
-                        // null.
-                        if (j == CompanyNameIndex)
+                        // A blank header still takes its column, so each column stays at its index.
+                        dt.Columns.Add();
+                    }
+
+                }
+
+
+                int limit = 1000;
+                int current = 0;
+
+                for (int i = 2; i < ExcelRows; ++i)
+                {
+                    string[] list = new string[CompanyNameIndex + 1];
+                    // Slot 0 is the running number, so the first data row gets 1.
+                    list[0] = string.Format("{0}", i - 1);
+                    for (int j = 1; j <= CompanyNameIndex; ++j)
+                    {
+                        if (ExcelRange.Cells[i, j] != null && ExcelRange.Cells[i, j].Value2 != null)
                         {
-                            if (current < limit)
+                            if (j == CompanyNameIndex)
                             {
-                                current++;
-                                dt.Rows.Add(list); ;
-                                ++jCount;
-
-                                if (InvokeRequired)
+                                // At most 1000 rows are added. Rows after that are still read cell by
+                                // cell but then dropped.
+                                if (current < limit)
                                 {
-                                    Invoke(new MethodInvoker(delegate
-                                    {
-                                        lbGridViewOver.Text = string.Format("{0} {1} {2}", list[0], list[1], list[2]);
+                                    current++;
+                                    list[j] = ExcelRange.Cells[i, j].Value2.ToString();
+                                    dt.Rows.Add(list); ;
+                                    ++jCount;
 
-                                    }));
+                                    // DoWork runs off the UI thread, so the label must be updated
+                                    // through Invoke.
+                                    if (InvokeRequired)
+                                    {
+                                        Invoke(new MethodInvoker(delegate
+                                        {
+                                            lbGridViewOver.Text = string.Join(" ", list.Take(3));
+
+                                        }));
+                                    }
+                                }
+                            }
+                            else
+                            {
+                                list[j] = ExcelRange.Cells[i, j].Value2.ToString();
+                            }
+                        }
+                        else
+                        {
+                            // If the last cell is empty, the row is still added and that column stays
+                            // null.
+                            if (j == CompanyNameIndex)
+                            {
+                                if (current < limit)
+                                {
+                                    current++;
+                                    dt.Rows.Add(list); ;
+                                    ++jCount;
+
+                                    if (InvokeRequired)
+                                    {
+                                        Invoke(new MethodInvoker(delegate
+                                        {
+                                            lbGridViewOver.Text = string.Join(" ", list.Take(3));
+
+                                        }));
+                                    }
                                 }
                             }
                         }
                     }
                 }
             }
+            finally
+            {
+                // Running the finalizers first lets the temporary COM wrappers made by each Cells
+                // access be freed, so Excel can exit after Quit.
+                GC.Collect();
+                GC.WaitForPendingFinalizers();
 
-            // Running the finalizers first lets the temporary COM wrappers made by each Cells
-            // access be freed, so Excel can exit after Quit.
-            GC.Collect();
-            GC.WaitForPendingFinalizers();
+                // Release goes from the innermost object out, ending with the application.
+                Marshal.ReleaseComObject(ExcelRange);
+                Marshal.ReleaseComObject(ExcelWorksheet);
 
-            // Release goes from the innermost object out, ending with the application.
-            Marshal.ReleaseComObject(ExcelRange);
-            Marshal.ReleaseComObject(ExcelWorksheet);
+                ExcelWorkbook.Close();
+                Marshal.ReleaseComObject(ExcelWorkbook);
 
-            ExcelWorkbook.Close();
-            Marshal.ReleaseComObject(ExcelWorkbook);
-
-            ExcelApp.Quit();
-            Marshal.ReleaseComObject(ExcelApp);
+                ExcelApp.Quit();
+                Marshal.ReleaseComObject(ExcelApp);
+            }
         }
     }
 }

@@ -191,6 +191,7 @@ namespace LANVITO
                         FormPBList form2 = new FormPBList(pbList);
                         form2.ShowDialog();
 
+                        e.Cancel = true;
                         return;
                     }
                 }
@@ -236,6 +237,7 @@ namespace LANVITO
                         FormPBList form2 = new FormPBList(pbList);
                         form2.ShowDialog();
 
+                        e.Cancel = true;
                         return;
                     }
                 }
@@ -297,15 +299,23 @@ namespace LANVITO
             catch (OpenQA.Selenium.ElementNotInteractableException osex)
             {
                 System.Console.WriteLine("osex ==>>" + osex.ToString());
+                isErrorIssued = true;
             }
             catch (Exception ex)
             {
                 System.Console.WriteLine("ex ==>>" + ex.ToString());
+                isErrorIssued = true;
             }
         }
 
         private void backgroundWorkerLOGIN_RunWorkerCompleted(System.Object sender, System.ComponentModel.RunWorkerCompletedEventArgs e)
         {
+            // No certificate matched, or the login failed and the timer will start it again.
+            if (e.Cancelled || isErrorIssued)
+            {
+                return;
+            }
+
             // Menu code 100 takes a separate path that skips the option menus.
             if (goMenu == 100)
             {
@@ -337,10 +347,8 @@ namespace LANVITO
 
         private void makeFolderJobNClipBoard(string stepName)
         {
-            string delayspeed = AppConfiguration.GetAppConfig("delayspeed");
-            // Unlike the login and menu workers, this has no default, so an empty delayspeed
-            // setting throws here.
-            int delaySpeed = int.Parse(delayspeed);
+            // An empty delayspeed setting means 10, as in the login and menu workers.
+            int delaySpeed = AppConfiguration.GetDelaySpeed();
 
             if (chkPrintPdf.Checked)
             {
@@ -391,8 +399,7 @@ namespace LANVITO
 
         private void goNextStep(int currentStep)
         {
-            string delayspeed = AppConfiguration.GetAppConfig("delayspeed");
-            int delaySpeed = int.Parse(delayspeed);
+            int delaySpeed = AppConfiguration.GetDelaySpeed();
 
             int rtnStep = 0;
 

@@ -28,9 +28,9 @@ namespace LANVITO
             try
             {
                 // delayspeed scales every sleep as a tenth: with delayspeed 10 the 3000 ms wait
-                // stays 3000 ms, with 5 it becomes 1500 ms. A missing or non-numeric setting
-                // throws here and counts as an error for this row.
-                int speed = int.Parse(AppConfiguration.GetAppConfig("delayspeed"));
+                // stays 3000 ms, with 5 it becomes 1500 ms. An empty setting means 10; a
+                // non-numeric one throws here and counts as an error for this row.
+                int speed = AppConfiguration.GetDelaySpeed();
 
                 // The worker runs off the UI thread, so the label must be updated through Invoke.
                 lbStatus02.Invoke(new MethodInvoker(delegate {
@@ -360,7 +360,9 @@ namespace LANVITO
                     driver.SwitchTo().Frame("UTERNAAT71_iframe");
  
                 }
-                // Closes every open screen so the next row starts from a clean page.
+                // Closes every open screen so the next row starts from a clean page; the button is
+                // outside the submission list's iframe.
+                driver.SwitchTo().ParentFrame();
                 driver.FindElement(OpenQA.Selenium.By.Id("trigger93")).Click(); //모두닫기
             }
             catch (Exception ex)

@@ -26,7 +26,7 @@ namespace LANVITO
             try
             {
 
-                int nSpeed = int.Parse(AppConfiguration.GetAppConfig("delayspeed"));
+                int nSpeed = AppConfiguration.GetDelaySpeed();
                 lbStatus02.Invoke((MethodInvoker)(() =>
                 {
                     lbStatus02.Text = "130안내문조회";
@@ -361,7 +361,7 @@ namespace LANVITO
                     System.Threading.Thread.Sleep((int)(1000));
                     driver.Close();
                 }
-                else if (idxYes == -1)
+                else if (idxYes == -1 && intObject > 0)
                 {
                     string senddateid = $"milDlvList_cell_0_4";
                     string senddate = driver.FindElement(By.Id(senddateid)).GetAttribute("textContent");
@@ -577,7 +577,7 @@ namespace LANVITO
 
                 el.Click();
             }
-            catch (OpenQA.Selenium.NoSuchElementException exx)
+            catch (OpenQA.Selenium.WebDriverException exx)
             {
                 System.Console.WriteLine("{0}", exx.ToString());
                 System.Console.WriteLine("{0}", exx.ToString());

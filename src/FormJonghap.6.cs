@@ -24,10 +24,10 @@ namespace LANVITO
                 SetDefaultPrinter("Microsoft Print to PDF");
             }
 
-            int delayspeed = Int32.Parse(AppConfiguration.GetAppConfig("delayspeed"));
+            int delayspeed = AppConfiguration.GetDelaySpeed();
             // Every wait here is base milliseconds × delayspeed × 0.1, so delayspeed 10 keeps the
-            // base and 20 doubles it (3000 × 20 × 0.1 = 6000 ms). Parse throws if the setting is
-            // empty or not a number.
+            // base and 20 doubles it (3000 × 20 × 0.1 = 6000 ms). An empty setting means 10; one
+            // that is not a number throws.
             Thread.Sleep((int)(3000 * delayspeed * 0.1));
 
             //화면 중앙 위치를 클릭해줌.
@@ -55,12 +55,13 @@ namespace LANVITO
                 WindowHandleHelper.ClickPosition(foundImagePos.Item1, foundImagePos.Item2);
                 Thread.Sleep((int)(1000 * delayspeed * 0.1));
 
+                targettingBMP.Dispose();
                 targettingBMP = ImageUtil.ScreenCaptureToBmp(System.Windows.Forms.Screen.PrimaryScreen.Bounds.Width, System.Windows.Forms.Screen.PrimaryScreen.Bounds.Height);
                 targetFilePath = Directory.GetCurrentDirectory() + "\\images\\hometax_print_03_02.png";
                 Tuple<int, int> foundImagePos2 = ImageUtil.FindPositionFromBitmap3(targettingBMP, targetFilePath, 0.95);
                 // The click target is offset from the two-sided button: 180 px above it when the
-                // second image lies above, otherwise 30 px below.
-                if (foundImagePos2.Item2 < foundImagePos.Item2)
+                // second image is found above, otherwise 30 px below.
+                if (foundImagePos2.Item2 > 0 && foundImagePos2.Item2 < foundImagePos.Item2)
                 {
                     WindowHandleHelper.ClickPosition(foundImagePos.Item1, foundImagePos.Item2 - 180);
                 }
@@ -78,8 +79,7 @@ namespace LANVITO
 
                     if (File.Exists(mTargetFilePath01))
                     {
-                        // Without overwrite, File.Copy throws if mTargetFilePath02 already exists.
-                        File.Copy(mTargetFilePath01, mTargetFilePath02);
+                        File.Copy(mTargetFilePath01, mTargetFilePath02, true);
                     }
 
                     Thread.Sleep((int)(1000 * delayspeed * 0.1));
@@ -97,6 +97,7 @@ namespace LANVITO
             // Searches the latest capture at the looser 0.90 threshold. That is the recapture when
             // the two-sided button was found, otherwise the capture taken right after Ctrl+P.
             foundImagePos = ImageUtil.FindPositionFromBitmap3(targettingBMP, targetFilePath, 0.90);
+            targettingBMP.Dispose();
             
             if (foundImagePos.Item1 > 0 && foundImagePos.Item2 > 0)
             {
@@ -114,7 +115,7 @@ namespace LANVITO
                     Thread.Sleep((int)(3000 * delayspeed * 0.1));
                     if (File.Exists(mTargetFilePath01))
                     {
-                        File.Copy(mTargetFilePath01, mTargetFilePath02);
+                        File.Copy(mTargetFilePath01, mTargetFilePath02, true);
                     }
 
                     Thread.Sleep((int)(1000 * delayspeed * 0.1));
@@ -166,6 +167,12 @@ namespace LANVITO
                             ErrorStartIndexPre = 0;
                             ErrorStartIndex = 0;
                             currentIndex++;
+                            // Past the last row the run ends, as goNextStep ends it.
+                            if (currentIndex >= dataGridView1.Rows.Count)
+                            {
+                                lbStatus02.Text = "출력종료";
+                                return;
+                            }
                             dataGridView1.Rows[currentIndex].Selected = true;
                         }
                         else
@@ -261,8 +268,8 @@ namespace LANVITO
                     myAr[i+1, 12] = item.TaSodeok04;
                     myAr[i+1, 13] = item.TaSodeok05;
                     myAr[i+1, 14] = item.TaSodeok06;
-                    myAr[i+1, 15] = item.TaSodeok06;
-                    myAr[i+1, 16] = item.TaSodeok06;
+                    myAr[i+1, 15] = item.TaSodeok07;
+                    myAr[i+1, 16] = item.TaSodeok08;
                     // Removes the whole "(0) 원" text, not only the unit.
                     myAr[i+1, 17] = item.Gongje01.Replace("(0) 원", "").Trim();
                     myAr[i+1, 18] = item.Gongje02.Replace("원", "").Trim();
@@ -309,14 +316,14 @@ namespace LANVITO
 
         private void btnNapbuseo_Click(object sender, EventArgs e)
         {
-            // With PDF output on, the current default printer is remembered before switching. In
-            // every other case the remembered printer is restored.
+            // With PDF output on, the current default printer is remembered before switching.
+            // Without it, the remembered printer, if any, is restored.
             if (chkPrintPdf.Checked && !lblDefaultPrinter.Text.ToString().Equals("Microsoft Print to PDF"))
             {
                 mPreviousPrinterName = lblDefaultPrinter.Text.ToString();
                 ChangeDefaultPrinter("Microsoft Print to PDF");
             }
-            else
+            else if (!chkPrintPdf.Checked && mPreviousPrinterName.Length > 0)
             {
                 ChangeDefaultPrinter(mPreviousPrinterName);
             }
@@ -391,9 +398,9 @@ namespace LANVITO
                 Console.WriteLine("Total Rows :: {0}", totalRowsText);
 
                 int totalRows = Int32.Parse(totalRowsText);
-                // Integer division, so 45 rows gives 45 / 20 + 1 = 3 pages. The divisor must match
-                // the 20-per-page view chosen above.
-                int totalPages = totalRows / 20 + 1;
+                // Rounded up, so 45 rows gives 3 pages and 40 gives 2. The divisor must match the
+                // 20-per-page view chosen above.
+                int totalPages = (totalRows + 19) / 20;
                 Console.WriteLine("Total Page :: {0}", totalPages);
 
                 IWebElement tbody = driver.FindElement(OpenQA.Selenium.By.Id("ttirnam101DVOListDes_body_tbody"));

@@ -32,7 +32,7 @@ namespace LANVITO
 
         /// <summary>
         /// Fallback driver file, kept when the Edge version string matches none of the 117–121
-        /// branches.
+        /// branches; such a version gets the update prompt.
         /// </summary>
         string eddriver_path = "msedgedriver_108.exe";
         string mPreviousPrinterName = "";
@@ -130,10 +130,10 @@ namespace LANVITO
                             {
                                 eddriver_path = "msedgedriver_121.exe";
                             }
-                            // Any "12x" version passes this check, including 122 and later, which
-                            // keep the fallback driver name. Versions 117–119 do not start with
-                            // "12", so they reach the else branch and close the form.
-                            if (textEdgeVersionString.StartsWith("12"))
+                            // Only a version that got its own driver above passes; any other keeps
+                            // the fallback driver name and reaches the update prompt, which closes
+                            // the form.
+                            if (!eddriver_path.Equals("msedgedriver_108.exe"))
                             {
                                 this.Text = String.Format("CYTEVEL V {0} , edge version {1}",
                                     System.Reflection.Assembly.GetEntryAssembly().GetName().Version.ToString().Substring(0,
@@ -210,16 +210,17 @@ namespace LANVITO
             mExcelFileName = mExcelFileFullName;
 
             // Rows are cleared before the background load refills the table; the grid is detached
-            // first so it does not show a half-filled table.
+            // first so it does not show a half-filled table. A load still running is left to end.
+            if (backgroundWorker1.IsBusy) return;
             dt.Clear();
             dataGridView1.DataSource = null;
 
-            // RunWorkerAsync throws if the worker is still busy from an earlier load.
             backgroundWorker1.RunWorkerAsync();
         }
 
         private void btnLoadExcelAgain_Click(object sender, EventArgs e)
         {
+            if (backgroundWorker1.IsBusy) return;
             mExcelFileName = AppConfiguration.GetAppConfig("jonghapfile");
 
             dt.Clear();
@@ -248,9 +249,9 @@ namespace LANVITO
                 mPreviousPrinterName = lblDefaultPrinter.Text.ToString();
                 ChangeDefaultPrinter("Microsoft Print to PDF");
             }
-            else
+            else if (!chkPrintPdf.Checked && mPreviousPrinterName.Length > 0)
             {
-                // The saved name is empty until a PDF run has replaced the default printer.
+                // Without PDF output, the default that a PDF run replaced is set back.
                 ChangeDefaultPrinter(mPreviousPrinterName);
             }
 

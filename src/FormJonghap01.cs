@@ -24,9 +24,9 @@ namespace LANVITO
             try
             {
                 // delayspeed scales every pause by a tenth, so a value of 10 keeps the base times:
-                // 2000 ms becomes 2000 * 10 * 0.10 = 2000 ms, and 5 halves them to 1000 ms. A
-                // non-numeric setting throws here and is caught below as an error.
-                int nDelayMag = int.Parse(AppConfiguration.GetAppConfig("delayspeed"));
+                // 2000 ms becomes 2000 * 10 * 0.10 = 2000 ms, and 5 halves them to 1000 ms. An empty
+                // setting means 10; a non-numeric one throws here and is caught below as an error.
+                int nDelayMag = AppConfiguration.GetDelaySpeed();
 
                 // The worker runs off the UI thread, so the label is updated through Invoke.
                 lbStatus02.Invoke((MethodInvoker)delegate ()
@@ -189,8 +189,10 @@ namespace LANVITO
                 {
                     for (int x = 1; x < selectionCount; x++)
                     {
-                        // 사업장 프레임 돌며
-                        var options2 = new SelectElement(driver.FindElement(By.Id("selectbox1"))).Options;
+                        // 사업장 프레임 돌며: choosing a workplace reloads the page, so the select is
+                        // looked up again each time.
+                        selectElement = driver.FindElement(By.Id("selectbox1"));
+                        var options2 = new SelectElement(selectElement).Options;
                         var items = options2.Count;
                         Console.WriteLine("Option at " + x + " is: " + options2.ElementAt(x).Text);
                         string jijukname = options2.ElementAt(x).Text;
@@ -302,9 +304,10 @@ namespace LANVITO
             }
             catch (Exception ex)
             {
-                // The exception is swallowed. Only the row index is logged, and the flag stops the
-                // chain from advancing.
+                // The row index and the exception are logged, and the flag stops the chain from
+                // advancing.
                 Console.WriteLine("currentidx {0}", currentIndex);
+                Console.WriteLine(ex.ToString());
                 isErrorIssued = true;
             }
         }

@@ -47,9 +47,26 @@ namespace LANVITO.Tests
             Assert.That(Ui.Text(form, "lbCurrentCompany"), Is.EqualTo("3 820303-1000003"));
 
             Files.Write(path, Files.Header, HomeTax.Choi);
-            Ui.Click(form, "btnLoadExcelAgain");
+            var again = Ui.Get<System.Windows.Forms.Button>(form, "btnLoadExcelAgain");
+            Ui.Run(() => { again.PerformClick(); again.PerformClick(); }); // the second while the first still loads
             Ui.WaitUntil(() => Ui.Text(form, "lbTotal") == "총 거래처 수 : 1", what: "the grid to refill");
             Assert.That(Ui.Text(form, "lbCurrentCompany"), Is.EqualTo("1 830404-1000004"));
+        }
+
+        [Test]
+        public void ABlankHeaderKeepsTheColumnsInPlace()
+        {
+            var path = Files.Sheet(new[] { "대표자명", "", "거래처명", "사업자번호", "주민번호" }, new[] { "김하나", "메모", "하나상사", "111-11-11111", "800101-1000001" });
+            var jonghap = OpenJonghap();
+            Ui.ChooseFile(jonghap, "btnLoadExcel", "openFileDialog1", path);
+            Ui.WaitUntil(() => Ui.Text(jonghap, "lbTotal") == "총 거래처 수 : 1", what: "the grid to fill");
+            Assert.That(Ui.Text(jonghap, "lbCurrentCompany"), Is.EqualTo("1 800101-1000001"));
+
+            Ui.Click(Ui.Main, "btnBeobin");
+            var beobin = Ui.WaitForm<FormBeobin>();
+            Ui.ChooseFile(beobin, "btnLoadExcel", "openFileDialog1", path);
+            Ui.WaitUntil(() => Ui.Text(beobin, "lbTotal") == "총 거래처 수 : 1", what: "the grid to fill");
+            Assert.That(Ui.Text(beobin, "lbCurrentCompany"), Is.EqualTo("1 하나상사 111-11-11111"));
         }
 
         [Test]
@@ -110,7 +127,8 @@ namespace LANVITO.Tests
             }
             File.Delete(lists()[0]);
 
-            var item = new JonghapItem { Jumin = "800101-1000001", Data01 = "김하나", Data02 = "800101", SuipTotal = "12,000,000 원", Gongje01 = "(0) 원", Gasanse08 = "없음" };
+            var item = new JonghapItem { Jumin = "800101-1000001", Data01 = "김하나", Data02 = "800101", SuipTotal = "12,000,000 원",
+                TaSodeok06 = "6", TaSodeok07 = "7", TaSodeok08 = "8", Gongje01 = "(0) 원", Gasanse08 = "없음" };
             File.WriteAllText(Path.Combine(user, "안내문정보1", "김하나_800101-1000001.json"), JsonConvert.SerializeObject(item));
             File.WriteAllText(Path.Combine(user, "안내문정보1", "이두리_810202-2000002.json"), JsonConvert.SerializeObject(new JonghapItem { Jumin = "810202-2000002" }));
             Ui.Click(form, "btnMakeExcel");
@@ -123,6 +141,7 @@ namespace LANVITO.Tests
                 Assert.That(row.Cell(1).GetString(), Is.EqualTo("김하나"));
                 Assert.That(row.Cell(3).GetString(), Is.EqualTo("800101"));
                 Assert.That(row.Cell(9).GetString(), Is.EqualTo("12,000,000"));
+                Assert.That(new[] { row.Cell(15).GetString(), row.Cell(16).GetString(), row.Cell(17).GetString() }, Is.EqualTo(new[] { "6", "7", "8" }));
                 Assert.That(row.Cell(18).GetString(), Is.EqualTo(""));
                 Assert.That(row.Cell(32).GetString(), Is.EqualTo("없음"));
             }

@@ -11,11 +11,12 @@ namespace LANVITO.Tests
     {
         public static JObject Data = JObject.Parse(File.ReadAllText(Path.Combine(TestContext.CurrentContext.TestDirectory, "../../../../stubs/hometax/data.json")));
 
-        // Clients of the stand-in's data file: three known persons and one it does not know.
+        // Clients of the stand-in's data file: four known persons and one it does not know.
         public static readonly string[] Kim = { "김하나", "하나상사", "111-11-11111", "800101-1000001" };
         public static readonly string[] Lee = { "이두리", "두리상회", "222-22-22222", "810202-2000002" };
         public static readonly string[] Park = { "박세찌", "세찌마트", "333-33-33333", "820303-1000003" };
         public static readonly string[] Choi = { "최네시", "네시상사", "444-44-44444", "830404-1000004" };
+        public static readonly string[] Jung = { "정다섯", "다섯상점", "555-55-55555", "850505-1000005" };
 
         /// <summary>What option 1 prints for a client: the preview, then each statement.</summary>
         public static Tuple<string, string>[] OptionOnePrints(string[] client)

@@ -86,6 +86,10 @@ namespace LANVITO.Tests
             var list = Ui.WaitForm<FormPBList>();
             Assert.That(Ui.Run(() => Ui.Get<TextBox>(list, "tbPBList").Lines.Where(l => l.Length > 0).ToArray()),
                 Is.EqualTo(new[] { "세무법인한길(Hangil)0001234", "김세무(Kim)0005678", "이회계(Lee)0009012" }));
+            // Closing the list ends the login; no menu is looked for in the closed browser.
+            Ui.CloseAll<FormPBList>();
+            Ui.WaitUntil(() => !Ui.Get<System.ComponentModel.BackgroundWorker>(form, "backgroundWorkerLOGIN").IsBusy, what: "the login to end");
+            Assert.That(Ui.Get<System.ComponentModel.BackgroundWorker>(form, "bgGoMenu").IsBusy || Ui.Get<bool>(form, "isErrorIssued"), Is.False);
         }
     }
 }

@@ -89,6 +89,30 @@ namespace LANVITO.Tests
         }
 
         [Test]
+        public void EdgeVersionsWithTheirOwnDriverOpenBothScreens()
+        {
+            using (var key = Microsoft.Win32.Registry.CurrentUser.CreateSubKey(@"SOFTWARE\Microsoft\Edge\BLBeacon"))
+                key.SetValue("version", "118.0.2088.46");
+            try
+            {
+                Ui.Click(Ui.Main, "btnJonghap");
+                Form jonghap = Ui.WaitForm<FormJonghap>();
+                Ui.Click(Ui.Main, "btnBeobin");
+                Form beobin = Ui.WaitForm<FormBeobin>();
+                foreach (var form in new[] { jonghap, beobin })
+                {
+                    Assert.That(Ui.Run(() => form.Visible), form.Name);
+                    Assert.That(Ui.Get<string>(form, "eddriver_path"), Is.EqualTo("msedgedriver_118.exe"));
+                }
+                Assert.That(Ui.MessageBoxShown(), Is.False);
+            }
+            finally
+            {
+                Microsoft.Win32.Registry.CurrentUser.DeleteSubKeyTree(@"SOFTWARE\Microsoft\Edge");
+            }
+        }
+
+        [Test]
         public void ShowMeBringsTheMinimisedWindowBack()
         {
             Ui.Run(() => Ui.Main.WindowState = FormWindowState.Minimized);

@@ -22,9 +22,10 @@ namespace LANVITO.Tests
             return Path.Combine(AppConfiguration.GetAppConfig("SaveDefaultPath"), "종합소득세", DateTime.Today.ToString("yyyy-MM"), "taxoffice", sub);
         }
 
-        static FormJonghap Run(bool report, params string[][] clients)
+        static FormJonghap Run(bool report, string delay, params string[][] clients)
         {
             LoginTests.Settings("taxoffice", "pass1234", "이회계(Lee)0009012", "cert9012");
+            AppConfiguration.SetAppConfig("delayspeed", delay);
             var form = LoginTests.Jonghap(clients, "chkOption01");
             Ui.Check(form, "chkboxReport", report);
             HomeTax.ClearPrintLog();
@@ -51,7 +52,7 @@ namespace LANVITO.Tests
         [Test]
         public void RecordModeWritesEachKnownClientAndTheList()
         {
-            var form = Run(true, Kim, Choi, Lee);
+            var form = Run(true, "2", Kim, Choi, Lee);
             Assert.That(Directory.GetFiles(Folder("안내문정보1")).Select(Path.GetFileName).OrderBy(n => n),
                 Is.EqualTo(new[] { "김하나_800101-1000001.json", "이두리_810202-2000002.json" }));
             AssertRecorded(Kim);
@@ -72,7 +73,7 @@ namespace LANVITO.Tests
         [Test]
         public void PrintModePrintsThePreviewAndEveryStatementOfEachClient()
         {
-            Run(false, Kim, Lee);
+            Run(false, "", Kim, Lee);
             var expected = new[] { Kim, Lee }.SelectMany(OptionOnePrints);
             Assert.That(HomeTax.Printed(), Is.EqualTo(expected));
             Assert.That(Directory.GetFiles(Folder("안내문정보1")), Is.Empty);
@@ -81,7 +82,7 @@ namespace LANVITO.Tests
         [Test]
         public void AFailingRowIsRetriedAfterANewLoginAndThenSkipped()
         {
-            Run(true, Kim, Park, Lee);
+            Run(true, "2", Kim, Park, Lee, Park);
             Assert.That(Directory.GetFiles(Folder("안내문정보1")).Select(Path.GetFileName).OrderBy(n => n),
                 Is.EqualTo(new[] { "김하나_800101-1000001.json", "이두리_810202-2000002.json" }));
         }

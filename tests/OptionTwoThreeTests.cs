@@ -44,9 +44,10 @@ namespace LANVITO.Tests
         [Test]
         public void OptionThreeSavesOrPrintsEachClientsLetter()
         {
-            Run(new[] { Kim, Lee, Park, Choi }, "chkOption03");
+            Run(new[] { Kim, Lee, Park, Choi, Jung }, "chkOption03");
             Assert.That(Directory.GetFiles(Letters).Select(Path.GetFileName).OrderBy(n => n), Is.EqualTo(new[] {
-                "F_모두채움납부_김하나_800101-1000001.json", "박세찌_820303-1000003_일반우편.txt", "최네시_830404-1000004_미등록.txt" }.OrderBy(n => n)));
+                "F_모두채움납부_김하나_800101-1000001.json", "박세찌_820303-1000003_일반우편.txt", "최네시_830404-1000004_미등록.txt",
+                "정다섯_850505-1000005_조회내역없음.txt" }.OrderBy(n => n)));
             Assert.That(HomeTax.Printed(), Is.EqualTo(new[] {
                 Tuple.Create("안내문 F유형", "8001011000001"), Tuple.Create("안내문 A유형", "8102022000002"), Tuple.Create("안내문 B유형", "8203031000003") }));
 

@@ -158,6 +158,7 @@ INCOME = """
  <button id="trigger8" onclick="statements()">지급명세서 등 제출내역</button>
  <div>{totals}</div>
  <div id="statementbox"></div>
+ <button id="trigger93" onclick="document.getElementById('statementbox').style.display='none'">모두닫기</button>
 </div>
 <script>
 var jumin = '';
@@ -189,8 +190,7 @@ STATEMENTS = """
 <p>지급명세서 등 제출내역</p>
 <label><input type="radio" id="mskApplcYn_input_0" name="msk" checked>전체</label>
 <label><input type="radio" id="mskApplcYn_input_1" name="msk" onclick="document.getElementById('grid').style.display='block'">조회</label>
-<div id="grid" style="display:none"><table id="grdList_body_table"><tbody>{rows}</tbody></table></div>
-<button id="trigger93" onclick="parent.document.getElementById('statementbox').style.display='none'">모두닫기</button>"""
+<div id="grid" style="display:none"><table id="grdList_body_table"><tbody>{rows}</tbody></table></div>"""
 
 VIEWER = """
 <h3>{doc}</h3><p>{client}</p>
@@ -209,7 +209,7 @@ INSURANCE = """
 <p>연금건강고용산재보험료 조회</p>
 주민등록번호 <input id="input8" maxlength="6"> - <input id="secret1" maxlength="7" type="password">
 <button id="trigger21" onclick="search()">조회</button>
-사업장 <select id="selectbox1" onchange="pick(this.selectedIndex); alert('사업장이 바뀌었습니다.');"></select>
+사업장 <select id="selectbox1" onchange="pick(this.selectedIndex); reload(this); alert('사업장이 바뀌었습니다.');"></select>
 <button id="btnPremiumPrint" onclick="printPreview('연금건강고용산재보험료 ' + places[current].name, jumin)">출력하기</button>
 <div id="helps"></div>
 <script>
@@ -224,6 +224,12 @@ function search() {
   places.forEach(function (p) { select.add(new Option(p.name)); });
   pick(0);
   alert('조회되었습니다.');
+}
+function reload(select) {
+  // Choosing a workplace redraws the page: the select is a new element afterwards.
+  var fresh = select.cloneNode(true);
+  fresh.selectedIndex = select.selectedIndex;
+  select.parentNode.replaceChild(fresh, select);
 }
 function pick(i) {
   current = i;
