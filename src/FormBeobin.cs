@@ -171,7 +171,7 @@ namespace LANVITO
                     PrinterCbo.Text = defaultPrinterName;
                     lblDefaultPrinter.Text = PrinterCbo.Text;
                     lblNoOfCopy.Text = pd.DefaultPageSettings.PrinterSettings.Copies.ToString();
-                    lblPaperSize.Text = pd.DefaultPageSettings.PaperSize.PaperName.ToString();
+                    lblPaperSize.Text = pd.DefaultPageSettings.PaperSize.PaperName;
                     lblResolution.Text = pd.DefaultPageSettings.PrinterResolution.ToString();
 
                     if (pd.DefaultPageSettings.Landscape)
@@ -407,8 +407,8 @@ namespace LANVITO
                 Thread.Sleep(1000 * delayspeed / 10);
                 WebDriverWait wait = new WebDriverWait(driver, TimeSpan.FromSeconds(20));
                 wait.Until(ExpectedConditions.ElementToBeClickable(By.Id("textbox915"))).Click();
-                WebDriverWait wquiframewait = new WebDriverWait(driver, TimeSpan.FromSeconds(10));
-                wquiframewait.Until(ExpectedConditions.FrameToBeAvailableAndSwitchToIt(By.Id("txppIframe")));
+                WebDriverWait frameWait = new WebDriverWait(driver, TimeSpan.FromSeconds(10));
+                frameWait.Until(ExpectedConditions.FrameToBeAvailableAndSwitchToIt(By.Id("txppIframe")));
 
                 Thread.Sleep(1000 * delayspeed/10*3);
                 wait.Until(ExpectedConditions.ElementToBeClickable(By.Id("anchor15"))).Click();
@@ -426,7 +426,7 @@ namespace LANVITO
                     driver.SwitchTo().Window(driver.WindowHandles.ToList().Last());
                     Thread.Sleep(1000);
                     driver.SwitchTo().ParentFrame();
-                    wquiframewait.Until(ExpectedConditions.FrameToBeAvailableAndSwitchToIt(By.Id("txppIframe")));
+                    frameWait.Until(ExpectedConditions.FrameToBeAvailableAndSwitchToIt(By.Id("txppIframe")));
                 }
 
               
@@ -441,7 +441,7 @@ namespace LANVITO
                 driver.FindElement(By.Id("anchor25")).Click();
                 Thread.Sleep(5000);
 
-                wquiframewait.Until(ExpectedConditions.FrameToBeAvailableAndSwitchToIt(By.Id("dscert")));
+                frameWait.Until(ExpectedConditions.FrameToBeAvailableAndSwitchToIt(By.Id("dscert")));
                 wait.Until(ExpectedConditions.ElementExists(By.Id("tabledataTable")));
                 var eltable = driver.FindElement(By.Id("tabledataTable"));
                 var elrows = eltable.FindElements(By.TagName("tr"));
@@ -450,9 +450,9 @@ namespace LANVITO
 
                     if (elrows.Count == 1)
                     {
-                        foreach (IWebElement ifLocation in elrows)
+                        foreach (IWebElement row in elrows)
                         {
-                            IList<IWebElement> eltds = ifLocation.FindElements(By.TagName("td"));
+                            IList<IWebElement> eltds = row.FindElements(By.TagName("td"));
                             eltds[0].Click();
                             break;
                         }
@@ -463,8 +463,8 @@ namespace LANVITO
                         for (int i = 0; i < elrows.Count; i++)
                         {
                             var selRow = eltable.FindElement(By.ClassName("MLjqui-grid-cell-selected"));
-                            pblist.Add(selRow.Text.ToString());
-                            Console.WriteLine("--> {0} {1}", i, selRow.Text.ToString());
+                            pblist.Add(selRow.Text);
+                            Console.WriteLine("--> {0} {1}", i, selRow.Text);
                             new Actions(driver).SendKeys(OpenQA.Selenium.Keys.ArrowDown).Perform();
                         }
                         MessageBox.Show("일치하는 인증서가 없습니다.");
@@ -486,10 +486,10 @@ namespace LANVITO
                     {
                         Thread.Sleep(1000 * delayspeed / 10);
                         var selRow = eltable.FindElement(By.ClassName("MLjqui-grid-cell-selected"));
-                        pblist.Add(selRow.Text.ToString());
+                        pblist.Add(selRow.Text);
                         if (pbid.Length > 0)
                         {
-                            if (pbid.Equals(selRow.Text.ToString()))
+                            if (pbid.Equals(selRow.Text))
                             {
                                 isfind = true;
                                 selRow.Click();
@@ -514,19 +514,19 @@ namespace LANVITO
 
                 if (userid2.Length > 0 && userpw2.Length > 0)
                 {
-                    wquiframewait.Until(ExpectedConditions.AlertIsPresent());
+                    frameWait.Until(ExpectedConditions.AlertIsPresent());
                     driver.SwitchTo().Alert().Accept();
                     Thread.Sleep(1000);
                     driver.SwitchTo().Window(driver.WindowHandles.ToList().Last());
                     driver.SwitchTo().ParentFrame();
                     Thread.Sleep(1000 * delayspeed / 10);
-                    wquiframewait.Until(ExpectedConditions.FrameToBeAvailableAndSwitchToIt(By.Id("txppIframe")));
+                    frameWait.Until(ExpectedConditions.FrameToBeAvailableAndSwitchToIt(By.Id("txppIframe")));
 
                     wait.Until(ExpectedConditions.ElementExists(By.Id("input1"))).Clear();
                     driver.FindElement(By.Id("input1")).SendKeys(userid2);
-                    var userpw22 = driver.FindElement(By.Id("input2"));
-                    userpw22.Clear();
-                    userpw22.SendKeys(userpw2);
+                    var passwd2 = driver.FindElement(By.Id("input2"));
+                    passwd2.Clear();
+                    passwd2.SendKeys(userpw2);
                     driver.FindElement(By.Id("trigger41")).Click();
                 }
 
@@ -543,7 +543,7 @@ namespace LANVITO
                     driver.SwitchTo().Window(driver.WindowHandles.ToList().Last());
                     Thread.Sleep(1000);
                     driver.SwitchTo().ParentFrame();
-                    wquiframewait.Until(ExpectedConditions.FrameToBeAvailableAndSwitchToIt(By.Id("txppIframe")));
+                    frameWait.Until(ExpectedConditions.FrameToBeAvailableAndSwitchToIt(By.Id("txppIframe")));
                 }
             }
             catch (ElementNotInteractableException selex)

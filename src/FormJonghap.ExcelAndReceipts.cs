@@ -146,13 +146,13 @@ namespace LANVITO
                 isErrorIssued = false;
                 if (chkAutoReStart.Checked)
                 {
-                    int nWindownum = driver.WindowHandles.Count;
+                    int windowCount = driver.WindowHandles.Count;
 
-                    if (nWindownum > 0)
+                    if (windowCount > 0)
                     {
                         // Each pass closes the current last handle, so the list shrinks until the
                         // count taken before the loop is used up.
-                        for (int i = 0; i < nWindownum; i++)
+                        for (int i = 0; i < windowCount; i++)
                         {
                             //드라이버를 탭에 포커스
                             driver.SwitchTo().Window(driver.WindowHandles.ToList().Last());
@@ -318,9 +318,9 @@ namespace LANVITO
         {
             // With PDF output on, the current default printer is remembered before switching.
             // Without it, the remembered printer, if any, is restored.
-            if (chkPrintPdf.Checked && !lblDefaultPrinter.Text.ToString().Equals("Microsoft Print to PDF"))
+            if (chkPrintPdf.Checked && !lblDefaultPrinter.Text.Equals("Microsoft Print to PDF"))
             {
-                mPreviousPrinterName = lblDefaultPrinter.Text.ToString();
+                mPreviousPrinterName = lblDefaultPrinter.Text;
                 ChangeDefaultPrinter("Microsoft Print to PDF");
             }
             else if (!chkPrintPdf.Checked && mPreviousPrinterName.Length > 0)
@@ -362,8 +362,8 @@ namespace LANVITO
                 wait20.Until(SeleniumExtras.WaitHelpers.ExpectedConditions.ElementToBeClickable(OpenQA.Selenium.By.Id("tabControl1_UTERNAAZ11_tab_tabs2_UTERNAAZ11")))
                     .Click();
 
-                IWebElement webelAll20 = driver.FindElement(OpenQA.Selenium.By.Id("trigger70_UTERNAAZ31"));
-                webelAll20.Click();
+                IWebElement searchButton = driver.FindElement(OpenQA.Selenium.By.Id("trigger70_UTERNAAZ31"));
+                searchButton.Click();
                 // Each search raises an alert that must be accepted before the driver accepts
                 // further commands.
                 wait.Until(SeleniumExtras.WaitHelpers.ExpectedConditions.AlertIsPresent());
@@ -373,7 +373,7 @@ namespace LANVITO
                 // Sets the grid to 20 rows per page, which the page count below depends on.
                 driver.FindElement(OpenQA.Selenium.By.Id("edtGrdRowNum")).SendKeys("20개씩 보기" + OpenQA.Selenium.Keys.Enter);
 
-                webelAll20.Click();
+                searchButton.Click();
                 wait.Until(SeleniumExtras.WaitHelpers.ExpectedConditions.AlertIsPresent());
 
                 driver.SwitchTo().Alert().Accept();
@@ -429,8 +429,8 @@ namespace LANVITO
                     {
                         // Pager ids are 1-based, so after page index 0 the next click is
                         // pglNavi5_page_2.
-                        string idTmp = String.Format("pglNavi5_page_{0}", page + 2);
-                        wait20.Until(SeleniumExtras.WaitHelpers.ExpectedConditions.ElementExists(OpenQA.Selenium.By.Id(idTmp))).Click();
+                        string pageId = String.Format("pglNavi5_page_{0}", page + 2);
+                        wait20.Until(SeleniumExtras.WaitHelpers.ExpectedConditions.ElementExists(OpenQA.Selenium.By.Id(pageId))).Click();
                         Thread.Sleep((int)(2000 * iDelaySpeed * 0.1));
                     }
                 }

@@ -25,7 +25,7 @@ namespace LANVITO
 {
     public partial class FormJonghap : Form
     {
-        private void backgroundWorker1_RunWorkerCompleted(System.Object sender, System.ComponentModel.RunWorkerCompletedEventArgs e)
+        private void backgroundWorker1_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
             try
             {
@@ -56,7 +56,7 @@ namespace LANVITO
             }
         }
 
-        private void backgroundWorkerLOGIN_DoWork(System.Object sender, DoWorkEventArgs e)
+        private void backgroundWorkerLOGIN_DoWork(object sender, DoWorkEventArgs e)
         {
             string delayspeed = AppConfiguration.GetAppConfig("delayspeed");
 
@@ -142,9 +142,9 @@ namespace LANVITO
                 new WebDriverWait(driver, TimeSpan.FromSeconds(20)).Until(SeleniumExtras.WaitHelpers.ExpectedConditions.ElementExists(By.Id("iptUserId"))).Clear();
                 driver.FindElement(By.Id("iptUserId")).SendKeys(userid1);
 
-                var el01 = driver.FindElement(By.Id("iptUserPw"));
-                el01.Clear();
-                el01.SendKeys(userpw1);
+                var passwd = driver.FindElement(By.Id("iptUserPw"));
+                passwd.Clear();
+                passwd.SendKeys(userpw1);
 
                 driver.FindElement(By.Id("anchor25")).Click();
 
@@ -166,8 +166,8 @@ namespace LANVITO
                     {
                         foreach(var row in allRows)
                         {
-                            var las = row.FindElements(By.TagName("td"));
-                            las[0].Click();
+                            var cells = row.FindElements(By.TagName("td"));
+                            cells[0].Click();
                             break;
                         }
                     }
@@ -180,16 +180,16 @@ namespace LANVITO
                             // reading the selected cell once per row walks the whole list.
                             var row = tableElement.FindElement(By.ClassName("MLjqui-grid-cell-selected"));
 
-                            pbList.Add(row.Text.ToString());
-                            Console.WriteLine("--> {0} {1}", i, row.Text.ToString());
+                            pbList.Add(row.Text);
+                            Console.WriteLine("--> {0} {1}", i, row.Text);
                             new Actions(driver).SendKeys(Keys.ArrowDown).Perform();
                         }
 
                         MessageBox.Show("일치하는 인증서가 없습니다.");
                         driver.Close();
 
-                        FormPBList form2 = new FormPBList(pbList);
-                        form2.ShowDialog();
+                        FormPBList formPBList = new FormPBList(pbList);
+                        formPBList.ShowDialog();
 
                         e.Cancel = true;
                         return;
@@ -210,12 +210,12 @@ namespace LANVITO
 
                         var row = tableElement.FindElement(By.ClassName("MLjqui-grid-cell-selected"));
 
-                        pbList.Add(row.Text.ToString());
+                        pbList.Add(row.Text);
 
                         // Always true here, since this branch runs only when pbid is non-empty.
                         if (pbid.Length > 0)
                         {
-                            if(pbid.Equals(row.Text.ToString()))
+                            if(pbid.Equals(row.Text))
                             {
                                 match = true;
                                 row.Click();
@@ -234,8 +234,8 @@ namespace LANVITO
                         MessageBox.Show("일치하는 인증서가 없습니다.");
                         driver.Close();
 
-                        FormPBList form2 = new FormPBList(pbList);
-                        form2.ShowDialog();
+                        FormPBList formPBList = new FormPBList(pbList);
+                        formPBList.ShowDialog();
 
                         e.Cancel = true;
                         return;
@@ -267,9 +267,9 @@ namespace LANVITO
                     new WebDriverWait(driver, TimeSpan.FromSeconds(20)).Until(SeleniumExtras.WaitHelpers.ExpectedConditions.ElementExists(By.Id("input1"))).Clear();
                     driver.FindElement(By.Id("input1")).SendKeys(userid2);
 
-                    var el02 = driver.FindElement(By.Id("input2"));
-                    el02.Clear();
-                    el02.SendKeys(userpw2);
+                    var passwd2 = driver.FindElement(By.Id("input2"));
+                    passwd2.Clear();
+                    passwd2.SendKeys(userpw2);
 
                     driver.FindElement(By.Id("trigger41")).Click();
                 }
@@ -308,7 +308,7 @@ namespace LANVITO
             }
         }
 
-        private void backgroundWorkerLOGIN_RunWorkerCompleted(System.Object sender, System.ComponentModel.RunWorkerCompletedEventArgs e)
+        private void backgroundWorkerLOGIN_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
             // No certificate matched, or the login failed and the timer will start it again.
             if (e.Cancelled || isErrorIssued)
@@ -649,7 +649,7 @@ namespace LANVITO
             }
         }
 
-        private void bgGoMenu_RunWorkerCompleted(System.Object sender, System.ComponentModel.RunWorkerCompletedEventArgs e)
+        private void bgGoMenu_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
             // A failed navigation leaves isErrorIssued set, and no option worker starts.
             if (!isErrorIssued)

@@ -56,9 +56,9 @@ namespace LANVITO
                 element.Clear();
                 element.SendKeys(jumin.Substring(0, 6));
 
-                IWebElement eleme205nt = driver.FindElement(OpenQA.Selenium.By.Id("input6"));
-                eleme205nt.Clear();
-                eleme205nt.SendKeys(jumin.Substring(6, 7));
+                IWebElement element2 = driver.FindElement(OpenQA.Selenium.By.Id("input6"));
+                element2.Clear();
+                element2.SendKeys(jumin.Substring(6, 7));
 
                 Thread.Sleep((int)(1000 * speed * 0.1));
 

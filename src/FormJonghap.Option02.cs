@@ -193,9 +193,8 @@ namespace LANVITO
                         // looked up again each time.
                         selectElement = driver.FindElement(By.Id("selectbox1"));
                         var options2 = new SelectElement(selectElement).Options;
-                        var items = options2.Count;
                         Console.WriteLine("Option at " + x + " is: " + options2.ElementAt(x).Text);
-                        string jijukname = options2.ElementAt(x).Text;
+                        string optionName = options2.ElementAt(x).Text;
 
                         // 텍스트 입력 엔터 처리
                         selectElement.SendKeys(options2.ElementAt(x).Text + Keys.Enter);
@@ -216,7 +215,7 @@ namespace LANVITO
                         System.Threading.Thread.Sleep((int)(1000 * nDelayMag * 0.10));
                         if (chkPrintPdf.Checked)
                         {
-                            makeFolderJobNClipBoard("111연금건강고용산재보험료_"+ jijukname);
+                            makeFolderJobNClipBoard("111연금건강고용산재보험료_"+ optionName);
                             SALibrary.WindowHandleHelper.CtrlV();
                             System.Threading.Thread.Sleep((int)(2000 * nDelayMag * 0.10));
                         }
@@ -275,7 +274,7 @@ namespace LANVITO
 
                                 if (chkPrintPdf.Checked)
                                 {
-                                    makeFolderJobNClipBoard("102종합소득세신고도움서비스_"+jijukname+"_"+jijukName);
+                                    makeFolderJobNClipBoard("102종합소득세신고도움서비스_"+optionName+"_"+jijukName);
                                     SALibrary.WindowHandleHelper.CtrlV();
                                     System.Threading.Thread.Sleep((int)(2000 * nDelayMag * 0.10));
                                 }

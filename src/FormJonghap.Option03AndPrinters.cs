@@ -54,20 +54,20 @@ namespace LANVITO
                 {
                     driver.SwitchTo().Alert().Accept();
 
-                    InfoResult resultEx = new InfoResult();
-                    resultEx.Jumin = dataGridView1.Rows[currentIndex].Cells[mJuminIndex].Value.ToString();
-                    resultEx.Name = dataGridView1.Rows[currentIndex].Cells[mOwnerIndex].Value.ToString();
-                    System.IO.File.WriteAllText($"{mTargetPathStep2}\\안내문조회\\{resultEx.Name}_{resultEx.Jumin}_미등록.txt", "");
+                    InfoResult resultUnregistered = new InfoResult();
+                    resultUnregistered.Jumin = dataGridView1.Rows[currentIndex].Cells[mJuminIndex].Value.ToString();
+                    resultUnregistered.Name = dataGridView1.Rows[currentIndex].Cells[mOwnerIndex].Value.ToString();
+                    System.IO.File.WriteAllText($"{mTargetPathStep2}\\안내문조회\\{resultUnregistered.Name}_{resultUnregistered.Jumin}_미등록.txt", "");
                     return;
                 }
                 catch (Exception ee)
                 {
                     // skip this
                 }
-                int intObject = driver.FindElements(By.XPath("//table[@id='milDlvList_body_table']/tbody/tr")).Count;
+                int rowCount = driver.FindElements(By.XPath("//table[@id='milDlvList_body_table']/tbody/tr")).Count;
                 int idxYes = -1;
 
-                for (int i = 0; i < intObject; i++)
+                for (int i = 0; i < rowCount; i++)
                 {
                     string gikanid = $"milDlvList_cell_{i}_2";
                     string sendid = $"milDlvList_cell_{i}_3";
@@ -159,7 +159,7 @@ namespace LANVITO
 
                     System.Threading.Thread.Sleep((int)(2000 * nSpeed * 0.1));
                     WindowHandleHelper.ClickPosition(1158, 270);
-                    System.Threading.Thread.Sleep((int)(2000));
+                    System.Threading.Thread.Sleep(2000);
                     driver.SwitchTo().Window(driver.WindowHandles.ToList().Last());
 
                     System.Threading.Thread.Sleep((int)(2000 * nSpeed * 0.1));
@@ -175,7 +175,7 @@ namespace LANVITO
                     }
                     else
                     {
-                        System.Threading.Thread.Sleep((int)(5000));
+                        System.Threading.Thread.Sleep(5000);
                     }
 
                     driver.SwitchTo().Window(driver.WindowHandles.ToList().Last());
@@ -358,10 +358,10 @@ namespace LANVITO
                         }
                     }
 
-                    System.Threading.Thread.Sleep((int)(1000));
+                    System.Threading.Thread.Sleep(1000);
                     driver.Close();
                 }
-                else if (idxYes == -1 && intObject > 0)
+                else if (idxYes == -1 && rowCount > 0)
                 {
                     string senddateid = $"milDlvList_cell_0_4";
                     string senddate = driver.FindElement(By.Id(senddateid)).GetAttribute("textContent");
@@ -421,10 +421,10 @@ namespace LANVITO
                 }
                 else
                 {
-                    InfoResult resultXX = new InfoResult();
-                    resultXX.Jumin = dataGridView1.Rows[currentIndex].Cells[mJuminIndex].Value.ToString();
-                    resultXX.Name = dataGridView1.Rows[currentIndex].Cells[mOwnerIndex].Value.ToString();
-                    System.IO.File.WriteAllText($"{mTargetPathStep2}\\안내문조회\\{resultXX.Name}_{resultXX.Jumin}_조회내역없음.txt", "");
+                    InfoResult resultNotFound = new InfoResult();
+                    resultNotFound.Jumin = dataGridView1.Rows[currentIndex].Cells[mJuminIndex].Value.ToString();
+                    resultNotFound.Name = dataGridView1.Rows[currentIndex].Cells[mOwnerIndex].Value.ToString();
+                    System.IO.File.WriteAllText($"{mTargetPathStep2}\\안내문조회\\{resultNotFound.Name}_{resultNotFound.Jumin}_조회내역없음.txt", "");
                     return;
                 }
 
@@ -507,7 +507,7 @@ namespace LANVITO
                     //Initialise the Page setup controls with the default printer settings.
                     lblDefaultPrinter.Text = PrinterCbo.Text;
                     lblNoOfCopy.Text = pd.DefaultPageSettings.PrinterSettings.Copies.ToString();
-                    lblPaperSize.Text = pd.DefaultPageSettings.PaperSize.PaperName.ToString();
+                    lblPaperSize.Text = pd.DefaultPageSettings.PaperSize.PaperName;
                     lblResolution.Text = pd.DefaultPageSettings.PrinterResolution.ToString();
                     if (pd.DefaultPageSettings.Landscape)
                     {
@@ -524,7 +524,7 @@ namespace LANVITO
                 Console.WriteLine(exc.ToString());
             }
 
-            if (lblDefaultPrinter.Text.ToString().Equals("Microsoft Print to PDF"))
+            if (lblDefaultPrinter.Text.Equals("Microsoft Print to PDF"))
             {
                 chkPrintPdf.Checked = true;
             }

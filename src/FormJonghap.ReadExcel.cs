@@ -31,7 +31,7 @@ namespace LANVITO
                 dt.Columns.Clear();
                 dt.Columns.Add("NO", typeof(string));
 
-                int CompanyNameIndex = 0;
+                int lastColumnIndex = 0;
                 for (int j = 1; j <= ExcelColumns; ++j)
                 {
                     if (ExcelRange.Cells[1, j] != null && ExcelRange.Cells[1, j].Value2 != null)
@@ -43,7 +43,7 @@ namespace LANVITO
                         dt.Columns.Add(sColName, typeof(string));
                         // After the loop this is the last column with a non-empty header. Each row is
                         // cut at that column and is added only when the loop reaches it.
-                        CompanyNameIndex = j;
+                        lastColumnIndex = j;
 
                         // 4.2.2020 - 사업자번호 index 지정
                         if (sColName.Equals("사업자번호") || sColName.Equals("사업자등록번호"))
@@ -82,14 +82,14 @@ namespace LANVITO
 
                 for (int i = 2; i < ExcelRows; ++i)
                 {
-                    string[] list = new string[CompanyNameIndex + 1];
+                    string[] list = new string[lastColumnIndex + 1];
                     // Slot 0 is the running number, so the first data row gets 1.
                     list[0] = string.Format("{0}", i - 1);
-                    for (int j = 1; j <= CompanyNameIndex; ++j)
+                    for (int j = 1; j <= lastColumnIndex; ++j)
                     {
                         if (ExcelRange.Cells[i, j] != null && ExcelRange.Cells[i, j].Value2 != null)
                         {
-                            if (j == CompanyNameIndex)
+                            if (j == lastColumnIndex)
                             {
                                 // At most 1000 rows are added. Rows after that are still read cell by
                                 // cell but then dropped.
@@ -97,7 +97,7 @@ namespace LANVITO
                                 {
                                     current++;
                                     list[j] = ExcelRange.Cells[i, j].Value2.ToString();
-                                    dt.Rows.Add(list); ;
+                                    dt.Rows.Add(list);
                                     ++jCount;
 
                                     // DoWork runs off the UI thread, so the label must be updated
@@ -121,12 +121,12 @@ namespace LANVITO
                         {
                             // If the last cell is empty, the row is still added and that column stays
                             // null.
-                            if (j == CompanyNameIndex)
+                            if (j == lastColumnIndex)
                             {
                                 if (current < limit)
                                 {
                                     current++;
-                                    dt.Rows.Add(list); ;
+                                    dt.Rows.Add(list);
                                     ++jCount;
 
                                     if (InvokeRequired)

@@ -244,9 +244,9 @@ namespace LANVITO
 
             // PDF output works by making "Microsoft Print to PDF" the system default printer; the
             // earlier default is saved first so it can be set back later.
-            if (chkPrintPdf.Checked == true && !lblDefaultPrinter.Text.ToString().Equals("Microsoft Print to PDF"))
+            if (chkPrintPdf.Checked == true && !lblDefaultPrinter.Text.Equals("Microsoft Print to PDF"))
             {
-                mPreviousPrinterName = lblDefaultPrinter.Text.ToString();
+                mPreviousPrinterName = lblDefaultPrinter.Text;
                 ChangeDefaultPrinter("Microsoft Print to PDF");
             }
             else if (!chkPrintPdf.Checked && mPreviousPrinterName.Length > 0)
