@@ -365,10 +365,7 @@ namespace LANVITO
         bool isLoginError = false;
       
         private void backgroundWorkerLOGIN_DoWork(object sender, DoWorkEventArgs e) {
-            string delaystr = AppConfiguration.GetAppConfig("delayspeed");
-            int delayspeed = 10;
-
-            if (delaystr.Length > 0) delayspeed = int.Parse(delaystr);
+            int delayspeed = AppConfiguration.GetDelaySpeed();
             string userid1 = AppConfiguration.GetAppConfig("userid1");
             string userpw1 = AppConfiguration.GetAppConfig("userpw1");
 

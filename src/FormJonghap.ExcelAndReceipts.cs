@@ -333,14 +333,7 @@ namespace LANVITO
 
         private void bgwHometaxNapbuseo_DoWork(object sender, DoWorkEventArgs e)
         {
-            string strSpeed = AppConfiguration.GetAppConfig("delayspeed");
-            // 10 makes the scale factor 1.0 when the setting is empty.
-            int iDelaySpeed = 10;
-
-            if (strSpeed.Length > 0)
-            {
-                iDelaySpeed = Int32.Parse(strSpeed);
-            }
+            int iDelaySpeed = AppConfiguration.GetDelaySpeed();
 
             try
             {

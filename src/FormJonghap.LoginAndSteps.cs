@@ -58,17 +58,10 @@ namespace LANVITO
 
         private void backgroundWorkerLOGIN_DoWork(object sender, DoWorkEventArgs e)
         {
-            string delayspeed = AppConfiguration.GetAppConfig("delayspeed");
-
             // Default speed 10 makes every 1000 * delaySpeed / 10 wait equal its base
             // milliseconds. For example, 20 doubles them, so 3000 * 20 / 10 = 6000 ms. Multiplying
             // first keeps integer division exact.
-            int delaySpeed = 10;
-
-            if (delayspeed.Length > 0)
-            {
-                delaySpeed = int.Parse(delayspeed);
-            }
+            int delaySpeed = AppConfiguration.GetDelaySpeed();
 
             string userid1 = AppConfiguration.GetAppConfig("userid1");
             string userpw1 = AppConfiguration.GetAppConfig("userpw1");
@@ -595,14 +588,7 @@ namespace LANVITO
 
         private void bgGoMenu_DoWork(object sender, DoWorkEventArgs e)
         {
-            string delayspeed = AppConfiguration.GetAppConfig("delayspeed");
-
-            int delaySpeed = 10;
-
-            if (delayspeed.Length > 0)
-            {
-                delaySpeed = int.Parse(delayspeed);
-            }
+            int delaySpeed = AppConfiguration.GetDelaySpeed();
 
             try
             {
